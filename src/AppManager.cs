@@ -469,7 +469,7 @@ public class AppManager : MonoBehaviour
         StoreManager.myTeamData.draftTypeData.SetThreeDay(System.DateTime.Now.AddDays(3).Ticks);
         StoreManager.myTeamData.saleData.Init();
         // On low quality the firstStatsMain tutorial step starts as done.
-        if (QualityManager.CurrentQuality == MyQuailty.LOW)
+        if (QualityManager.CurrentQuality == QualityManager.EQuality.LOW)
         {
             StoreManager.myTeamData.tutorialsData.firstStatsMain = true;
         }
@@ -766,7 +766,7 @@ public class AppManager : MonoBehaviour
                     }
                 }
                 seasonData.SetRegularRank();
-                if (seasonData.type == SeasonType.NORMAL)
+                if (seasonData.type == SeasonType.LONG)
                 {
                     // gameNum is compared before the increment at the end, so it refers to the
                     // game just played.
@@ -825,7 +825,7 @@ public class AppManager : MonoBehaviour
                 bool isShort;
                 int idx = 0;
 
-                if (seasonData.type == SeasonType.NORMAL)
+                if (seasonData.type == SeasonType.LONG)
                 {
                     // The table gives the wins or losses that end the current series.
                     idx = GlobeData.FinalGameNum[seasonData.finalNum];

@@ -241,7 +241,7 @@ public class ControlStateController : MonoBehaviour {
 		if(spicalState)
 			return false;
 		// Low quality skips all animation, unless spicalState forces it.
-		return(QualityManager.CurrentQuality <= QualityLevel.Low);
+		return(QualityManager.CurrentQuality <= QualityManager.EQuality.LOW);
 	}
 	
 	void LateUpdate()

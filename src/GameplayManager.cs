@@ -374,7 +374,7 @@ public class GameplayManager : MonoBehaviour {
                 FieldingManager.instance.Batter.Data);
 
                 if (didHit) {
-                    if (QualityManager.CurrentQuality > QualityType.Normal) {
+                    if (QualityManager.CurrentQuality > QualityManager.EQuality.MID) {
                         FieldingManager.instance.hitEffect.SetActiveRecursively(true);
                     }
 

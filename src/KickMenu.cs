@@ -197,7 +197,7 @@ public class KickMenu : ShellMenu
 			{
 				int maxGames = 0;
 				
-				if(seasonData.type == SeasonType.league)
+				if(seasonData.type == SeasonType.LONG)
 				{
 					maxGames = 30;
 				}

@@ -110,7 +110,7 @@ public class SeasonMenu : ShellMenu
         if (mySeasonData.finalNum == 0)
         {
             // Paging forward stops at game 30 in a normal season and game 8 in a short one.
-            if (mySeasonData.type == SeasonType.NORMAL && scheduleNum == 30)
+            if (mySeasonData.type == SeasonType.LONG && scheduleNum == 30)
                 return;
 
             if (mySeasonData.type == SeasonType.SHORT && scheduleNum == 8)
@@ -193,7 +193,7 @@ public class SeasonMenu : ShellMenu
 
             // The round table gives id, and the series length is id*2-1. For example, id 3 shows
             // BO5.
-            if (mySeasonData.type == SeasonType.NORMAL)
+            if (mySeasonData.type == SeasonType.LONG)
                 id = GlobeData.FinalGameNum[mySeasonData.finalNum];
             else
                 id = GlobeData.FinalShortGameNum[mySeasonData.finalNum];

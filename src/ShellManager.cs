@@ -425,7 +425,7 @@ public class ShellManager : MonoBehaviour
     {
 		for (int i = 0; i < allMenu.Length; ++i)
 		{
-			if (QualityManager.CurrentQuality == EQualityLevel.Low)
+			if (QualityManager.CurrentQuality == QualityManager.EQuality.LOW)
 			{
 				if (i == 4 || (i <= 11 && i >= 8) || (i <= 17 && i >= 14))
 				{
@@ -1113,7 +1113,7 @@ public class ShellManager : MonoBehaviour
 	{
 		// On low quality this entry shows the platform's not-supported message instead of
 		// switching screens.
-		if (QualityManager.CurrentQuality == EQualityLevel.Low)
+		if (QualityManager.CurrentQuality == QualityManager.EQuality.LOW)
 		{
 			Platform.showNotSupport();
 			return;
@@ -1265,7 +1265,7 @@ public class ShellManager : MonoBehaviour
 	{
 		// On low quality this entry shows the platform's not-supported message instead of
 		// switching screens.
-		if (QualityManager.CurrentQuality == EQualityLevel.Low)
+		if (QualityManager.CurrentQuality == QualityManager.EQuality.LOW)
 		{
 			Platform.showNotSupport();
 			return;

@@ -22,7 +22,7 @@ public class StoreDraftMenu : ShellMenu {
 		buttonDraft.SetActiveRecursively(true);
 		// The free-agents button stays hidden on Low quality, but OnExit hides both buttons either
 		// way.
-		if(QualityManager.CurrentQuality != Quality.Low){
+		if(QualityManager.CurrentQuality != QualityManager.EQuality.LOW){
 			buttonFree.SetActiveRecursively(true);
 		}
 

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// The game as the engine runs it: scenes built by Scenes, frames at Engine.FrameStep, and the
+/// commands a person gives (press, back, wait, show).
+/// </summary>
+public class Game
+{
+	/// <summary>Game time run after a press or a back key, so tweens finish and the next tap passes the click delay.</summary>
+	public float settleSeconds = 1.0f;
+
+	public void Start()
+	{
+		Engine.Reset();
+		Engine.SceneLoader = Scenes.Build;
+		Application.LoadLevel("loading");
+		Engine.RunSeconds(settleSeconds);
+	}
+
+	/// <summary>Runs one command line and returns what it prints.</summary>
+	public string Command(string line)
+	{
+		string[] words = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+		{
+			return "";
+		}
+		switch (words[0])
+		{
+			case "press":
+				Press(words[1], words.Length > 2 ? words[2] : null);
+				Engine.RunSeconds(settleSeconds);
+				return "";
+			case "back":
+				Engine.PressKeyUp(KeyCode.Escape);
+				Engine.RunSeconds(settleSeconds);
+				return "";
+			case "wait":
+				Engine.RunSeconds(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
+				return "";
+			case "show":
+				return Show();
+			default:
+				return "unknown command: " + words[0] + "\n";
+		}
+	}
+
+	/// <summary>
+	/// What a wired button does: calls the public method on the newest active object that has the
+	/// component.
+	/// </summary>
+	public void Press(string target, string arg)
+	{
+		int dot = target.LastIndexOf('.');
+		Type type = FindType(target.Substring(0, dot));
+		string methodName = target.Substring(dot + 1);
+		Component component = null;
+		foreach (GameObject go in Engine.Objects.Reverse())
+		{
+			if (go.active && go.GetComponent(type) != null)
+			{
+				component = go.GetComponent(type);
+				break;
+			}
+		}
+		if (component == null)
+		{
+			throw new InvalidOperationException("no active " + type.Name);
+		}
+		MethodInfo method = type.GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == (arg == null ? 0 : 1));
+		object[] args = arg == null ? new object[0] : new object[] { Convert(arg, method.GetParameters()[0].ParameterType) };
+		method.Invoke(component, args);
+	}
+
+	static object Convert(string arg, Type type)
+	{
+		if (type.IsEnum)
+		{
+			return Enum.Parse(type, arg);
+		}
+		return System.Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	static Type FindType(string name)
+	{
+		Type type = typeof(ShellManager).Assembly.GetType(name) ?? typeof(UILabel).Assembly.GetType(name);
+		if (type == null)
+		{
+			throw new ArgumentException("no component " + name);
+		}
+		return type;
+	}
+
+	/// <summary>
+	/// The text of every active label, under the name of the menu or dialog that holds it.
+	/// </summary>
+	public string Show()
+	{
+		StringBuilder text = new StringBuilder();
+		string owner = null;
+		foreach (GameObject go in Engine.Objects)
+		{
+			UILabel label = go.GetComponent<UILabel>();
+			if (label == null || !go.active || string.IsNullOrEmpty(label.text))
+			{
+				continue;
+			}
+			string name = OwnerName(go.transform);
+			if (name != owner)
+			{
+				owner = name;
+				text.Append("[" + owner + "]\n");
+			}
+			text.Append("  " + label.text + "\n");
+		}
+		return text.ToString();
+	}
+
+	static string OwnerName(Transform t)
+	{
+		for (; t != null; t = t.parent)
+		{
+			if (t.gameObject.GetComponent<ShellMenu>() != null || t.gameObject.GetComponent<UIDialog>() != null
+				|| t.gameObject.GetComponent<ShellHeader>() != null || t.parent == null)
+			{
+				return t.gameObject.name;
+			}
+		}
+		return "";
+	}
+}

@@ -1,0 +1,5 @@
+public enum EHandedness
+{
+	Right,
+	Left
+}

@@ -1,0 +1,7 @@
+public enum EMatchInnings
+{
+	one,
+	three,
+	six,
+	nine
+}

@@ -1,0 +1,6 @@
+public enum EMatchType
+{
+	QuickGame,
+	LeagueGame,
+	CupGame
+}

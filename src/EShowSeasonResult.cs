@@ -1,0 +1,6 @@
+/// <summary>
+/// Held by AppManager.SeasonResult, which starts as null; nothing else uses it.
+/// </summary>
+public class EShowSeasonResult
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Counted statistics kept in Stats.
+/// </summary>
+public enum EStats
+{
+	GamesPlayed
+}

@@ -1,0 +1,12 @@
+public enum EUpgradeCategory
+{
+	PitchingCoach,
+	HittingCoach,
+	BaseCoach,
+	Trainer,
+	PitchCalling,
+	CatcherArm,
+	InfieldHands,
+	OutfieldHands,
+	OutfieldArms
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Saved free-agent state; nothing is kept in it yet.
+/// </summary>
+public class FreeAgentData
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Saved pitching rotation state; nothing is kept in it yet.
+/// </summary>
+public class PitchingRotationData
+{
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The question a DialogRequest asks.
+/// </summary>
+public enum RequestType
+{
+	Restart,
+	Inactive
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The match's score display: inning, score and count.
+/// </summary>
+public class ScoreBoard : MonoBehaviour
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Axis along which MySky scrolls its texture.
+/// </summary>
+public enum UVDirection
+{
+	X,
+	Y,
+	XY
+}
