@@ -97,7 +97,8 @@ public class Game
 	}
 
 	/// <summary>
-	/// The text of every active label, under the name of the menu or dialog that holds it.
+	/// The text of every active label, under the name of the menu or dialog that holds it (or of
+	/// the scene's top object that does).
 	/// </summary>
 	public string Show()
 	{
@@ -126,7 +127,7 @@ public class Game
 		for (; t != null; t = t.parent)
 		{
 			if (t.gameObject.GetComponent<ShellMenu>() != null || t.gameObject.GetComponent<UIDialog>() != null
-				|| t.gameObject.GetComponent<ShellHeader>() != null || t.parent == null)
+				|| t.parent == null || t.parent.parent == null)
 			{
 				return t.gameObject.name;
 			}

@@ -151,8 +151,8 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A dialog prefab: the dialog on the root, its widgets on a child panel that its controller
-	/// brings in.
+	/// A dialog prefab: the dialog on the root, its title and widgets on a child panel that its
+	/// controller brings in.
 	/// </summary>
 	static GameObject Dialog<T>(string name) where T : UIDialog
 	{
@@ -160,6 +160,7 @@ public static class Scenes
 		GameObject panel = Child(go.transform, "panel");
 		T dialog = go.AddComponent<T>();
 		dialog.controller = Panel(panel);
+		Add<UILabel>(panel.transform, "title").text = name;
 		Fill(dialog, panel.transform);
 		return go;
 	}

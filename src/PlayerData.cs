@@ -4,7 +4,8 @@ using System;
 /// One player as read from the players file by ParseData, whose header names these fields.
 /// Position and Hand hold the numbers of EPlayerPosition and EHandedness, and Pitches holds a
 /// pitcher's pitch types as numbers joined by ';', because ParseData reads only plain values.
-/// Ratings run from 0 to 100; OverallRating is the star count, 1 to 10.
+/// ParseData never reads the last column, so the header ends with an unused one. Batter and
+/// pitcher ids do not overlap. Ratings run from 0 to 100; OverallRating is the star count, 1 to 10.
 /// </summary>
 public class PlayerData
 {

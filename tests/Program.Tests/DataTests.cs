@@ -1,0 +1,52 @@
+using Xunit;
+
+/// <summary>
+/// The tables and the players file, as AppManager loads them at the start.
+/// </summary>
+public class DataTests
+{
+	[Fact]
+	public void TheTablesAndThePlayersFileLoadAndAnswerTheGettersTheCodeUses()
+	{
+		StartTests.Run(StartTests.NewSave());
+		StorageManager data = AppManager.instance.StorageManager;
+
+		for (int level = 1; level < GlobeData.MaxLevel; level++)
+		{
+			Assert.Equal(3, data.LevelDataList.GetLevelUp(level).Length);
+			Assert.False(string.IsNullOrEmpty(data.LevelDataList.GetInfo(level, 1)));
+		}
+		Assert.Null(data.LevelDataList.GetLevelUp(GlobeData.MaxLevel));
+		for (int level = 1; level <= 8; level++)
+		{
+			Assert.True(data.TournamentDataList.GetEntryFeeNum(level) > 0);
+			Assert.NotNull(data.RewardsPackDataList.GetReward(data.TournamentDataList.GetRewardPack(level)));
+			Assert.Equal(10, data.TeamDifficultyDataList.GetTeamDifficultyLevel(level).Length);
+			for (int team = 0; team < 17; team++)
+			{
+				Assert.False(string.IsNullOrEmpty(data.SeasonDataList.GetSeasonTeamName(level, team)));
+			}
+		}
+		Assert.NotNull(data.RewardsPackDataList.GetReward(9));
+		for (int id = 1; id <= 3; id++)
+		{
+			Assert.True(data.SuppliesDataList.GetPrice1(id) > 0);
+			Assert.NotNull(data.DailyTaskDataList.GetDailyTask(id - 1));
+		}
+		foreach (EPitchType pitch in System.Enum.GetValues(typeof(EPitchType)))
+		{
+			Assert.InRange(data.PitchTypeDataList.GetDiffNum((int)pitch), 0, GlobeData.PitchVitality.Length - 1);
+		}
+		Assert.True(data.BatDataList.GetArtId(1) > 0);
+
+		RosterData roster = AppManager.instance.StoreManager.myTeamData.rosterData;
+		PlayerData catcher = data.GetPlayerByID(roster.Catcher);
+		Assert.True(catcher.IsBatter());
+		Assert.Same(catcher, data.BatterDataList.getByID(roster.Catcher));
+		Assert.True(PlayerUtils.isBatter(roster.Catcher));
+		PlayerData starter = data.GetPlayerByID(roster.Starters[0]);
+		Assert.False(starter.IsBatter());
+		Assert.Same(starter, data.PitcherDataList.getByID(roster.Starters[0]));
+		Assert.Null(data.GetPlayerByID(-5));
+	}
+}

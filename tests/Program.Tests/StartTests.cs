@@ -1,0 +1,73 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The start as the program runs it: the loading scene, the menu scene and the saved team.
+/// </summary>
+public class StartTests
+{
+	/// <summary>Starts the game on the saved game in prefs, as the start command does.</summary>
+	public static Game Run(string prefs)
+	{
+		PlayerPrefs.FilePath = prefs;
+		Game game = new Game();
+		game.Start();
+		return game;
+	}
+
+	public static string NewSave()
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), "program-test-" + Path.GetRandomFileName());
+		return prefs;
+	}
+
+	[Fact]
+	public void AFirstRunCreatesAndSavesTheTeamAndARestartLoadsIt()
+	{
+		string prefs = NewSave();
+		Game game = Run(prefs);
+		Assert.Equal("menu", Application.loadedLevelName);
+		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
+		Assert.True(team.isFirst);
+		Assert.NotNull(team.rosterData);
+		Assert.Contains("[mainMenu]", game.Command("show"));
+		Assert.True(File.Exists(prefs));
+		team.money = 1234;
+		AppManager.instance.StoreManager.Save();
+
+		Run(prefs);
+		MyTeamData again = AppManager.instance.StoreManager.myTeamData;
+		Assert.NotSame(team, again);
+		Assert.Equal(1234, again.money);
+		Assert.Equal(team.rosterData.Name, again.rosterData.Name);
+		Assert.Equal(team.rosterData.Catcher, again.rosterData.Catcher);
+	}
+
+	[Fact]
+	public void TheBackKeyOnTheMainMenuOpensTheExitDialogAndASecondClosesIt()
+	{
+		Game game = Run(NewSave());
+		game.Command("back");
+		Assert.Contains("[dialogExitGame(Clone)]", game.Command("show"));
+		game.Command("back");
+		Assert.DoesNotContain("dialogExitGame", game.Command("show"));
+		Assert.Null(BackKeyManager.Instance.PopFromStack());
+		Assert.Same(ShellManager.instance.mainMenu, ShellManager.instance.activeMenu);
+	}
+
+	[Fact]
+	public void ThePlayMenuShowsItsEntriesAndTheCupFee()
+	{
+		Game game = Run(NewSave());
+		game.Command("press ShellManager.KickPressed");
+		string shown = game.Command("show");
+		Assert.Contains("[kickMenu]", shown);
+		int fee = AppManager.instance.StorageManager.TournamentDataList.GetEntryFeeNum(AppManager.instance.StoreManager.myTeamData.cupDiffNum);
+		Assert.Contains(fee.ToString(), shown);
+		Assert.DoesNotContain("[mainMenu]", shown);
+	}
+}
