@@ -53,16 +53,6 @@ public class MyLevelDataAndDailyTask
 	}
 
 	/// <summary>
-	/// Moves to the next level, whose tasks start from nothing.
-	/// </summary>
-	public void LevelUp()
-	{
-		levelNum++;
-		flagLevelTask = new bool[3];
-		numLevelTask = new int[3];
-	}
-
-	/// <summary>
 	/// Counts one event of kind task towards every unfinished level and daily task of that kind.
 	/// num is a count or a score or rank, type a behaviour or match code; see Progress.
 	/// </summary>
