@@ -221,21 +221,26 @@ public static class Scenes
 	static readonly Dictionary<string, Type> prefabs = new Dictionary<string, Type> {
 		{ "titlePrefab", typeof(TeamRosterSectionTitleItem) }, { "titilePrefab", typeof(TeamRosterSectionTitleItem) },
 		{ "rosterPrefab", typeof(TeamRosterItem) }, { "boostsPrefab", typeof(StoreBoostsItem) },
-		{ "draftPrefab", typeof(DraftItem) }, { "tradePrefab", typeof(TradeItem) }, { "playerPrefab", typeof(FreePlayerItem) } };
+		{ "draftPrefab", typeof(DraftItem) }, { "tradePrefab", typeof(TradeItem) }, { "playerPrefab", typeof(FreePlayerItem) },
+		{ "taskItem", typeof(TaskItem) } };
 
-	/// <summary>Widget array lengths, where the code needs a count; others get DefaultLength.</summary>
+	/// <summary>Widget array lengths by Type.field or field, where the code needs a count (ten stars
+	/// for ratings of 1 to 10); others get DefaultLength.</summary>
 	static readonly Dictionary<string, int> lengths = new Dictionary<string, int> {
 		{ "CupMenu.difficultY", 8 }, { "RewardItem.obj", 9 }, { "SeasonMenu.levelTask", 3 }, { "DialogLevelUp.yellow", 3 },
 		{ "DialogLevelUp.labelTask", 3 }, { "TutorialsManager.handKick", 4 }, { "TutorialsManager.firstSeason", 2 },
 		{ "DraftItem.obj", 4 }, { "DialogMonthSale.objYellow", 4 }, { "DialogMonthSale.objBlack", 4 },
-		{ "RewardMenu.rewardArry", 3 }, { "DialogLose.obj", 4 } };
+		{ "RewardMenu.rewardArry", 3 }, { "DialogLose.obj", 4 }, { "DialogPurchase.labelNum", 6 }, { "DialogPurchase.labelPrice", 6 },
+		{ "DialogSeasonRank.teamName", 18 }, { "DialogSeasonRank.teamWin", 18 }, { "DialogSeasonRank.teamGb", 18 },
+		{ "DialogTeamManager.labelTask", 3 }, { "DialogTeamManager.done", 3 }, { "DialogPlayerInfo.labels", 3 },
+		{ "DialogPlayerInfo.nums", 3 }, { "stars", 10 } };
 	const int DefaultLength = 5;
 
 	/// <summary>
 	/// Fills every unset public field that is a plain widget, a GameObject, a Transform, a list
 	/// row (a game component named ...Item), a UIVTable or an array of those, with new objects
 	/// under parent, named after the field. A GameObject field gets a caption label with its name;
-	/// a field named ...Prefab gets a row prefab.
+	/// a row prefab field gets its prefab, and a button sprite its UIButton.
 	/// </summary>
 	public static void Fill(MonoBehaviour component, Transform parent)
 	{
@@ -249,7 +254,7 @@ public static class Scenes
 			if (type.IsArray && Fillable(type.GetElementType()))
 			{
 				int length;
-				if (!lengths.TryGetValue(field.DeclaringType.Name + "." + field.Name, out length))
+				if (!lengths.TryGetValue(field.DeclaringType.Name + "." + field.Name, out length) && !lengths.TryGetValue(field.Name, out length))
 				{
 					length = DefaultLength;
 				}
@@ -260,7 +265,7 @@ public static class Scenes
 				}
 				field.SetValue(component, array);
 			}
-			else if (type == typeof(GameObject) && field.Name.EndsWith("Prefab"))
+			else if (type == typeof(GameObject) && prefabs.ContainsKey(field.Name))
 			{
 				field.SetValue(component, Prefab(prefabs[field.Name], null));
 			}
@@ -294,6 +299,10 @@ public static class Scenes
 			return go.transform;
 		}
 		Component component = go.AddComponent(type);
+		if (type == typeof(UISprite) && name.StartsWith("button"))
+		{
+			go.AddComponent<UIButton>();
+		}
 		if (component is MonoBehaviour && !(component is UIWidget))
 		{
 			Fill((MonoBehaviour)component, go.transform);
