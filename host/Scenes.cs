@@ -7,7 +7,7 @@ using UnityEngine;
 /// Builds each scene in code, as the Unity scenes and prefabs would: the game's components on
 /// GameObjects, their inspector references filled. Plain widget fields are filled by Fill.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Build(string name)
 	{
@@ -18,6 +18,9 @@ public static class Scenes
 				break;
 			case "menu":
 				Menu();
+				break;
+			case "main":
+				Match();
 				break;
 			default:
 				throw new NotImplementedException("later issue: the " + name + " scene");
@@ -33,6 +36,21 @@ public static class Scenes
 		new GameObject("AppManager").AddComponent<AppManager>();
 		new GameObject("Platform").AddComponent<Platform>();
 		new GameObject("Loading").AddComponent<Loading>();
+	}
+
+	/// <summary>
+	/// The match: the field and its players (MatchField), the in-match interface (MatchUI), and
+	/// the objects that run the match.
+	/// </summary>
+	static void Match()
+	{
+		Audio();
+		TargetBox targetBox = MatchField();
+		MatchUI();
+		GameObject match = new GameObject("GameplayManager");
+		GameplayManager gameplay = match.AddComponent<GameplayManager>();
+		match.AddComponent<BaseballSim>().targetBox = targetBox;
+		match.AddComponent<GameControl>();
 	}
 
 	static void Menu()
