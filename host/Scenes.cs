@@ -49,6 +49,8 @@ public static partial class Scenes
 		MatchUI();
 		GameObject match = new GameObject("GameplayManager");
 		GameplayManager gameplay = match.AddComponent<GameplayManager>();
+		gameplay.tapPlay = new GameObject("tapPlay");
+		gameplay.tapPlay.AddComponent<UILabel>().text = "Tap to play";
 		match.AddComponent<BaseballSim>().targetBox = targetBox;
 		match.AddComponent<GameControl>();
 	}

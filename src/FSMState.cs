@@ -47,10 +47,14 @@ public abstract class FSMState
 	/// <summary>
 	/// Decides whether the state should change, by asking GameControl for a transition.
 	/// </summary>
-	public abstract void Reason();
+	public virtual void Reason()
+	{
+	}
 
 	/// <summary>
 	/// The state's per-frame work.
 	/// </summary>
-	public abstract void Act();
+	public virtual void Act()
+	{
+	}
 }

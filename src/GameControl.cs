@@ -21,6 +21,58 @@ public class GameControl : MonoInstance<GameControl>
 	private List<Action> delayedActions = new List<Action>();
 
 	/// <summary>
+	/// The match's states and where each transition leads. Every state that may end the play
+	/// (ProcessFinish, and the go-extra-base dialog's states, whose "stay" ends it directly) maps
+	/// the transitions HandleHitBallPlayEnd fires.
+	/// </summary>
+	private void Start()
+	{
+		object[] playEnd = { Transition.Restart, StateID.PrePitch, Transition.EndOfInning, StateID.EndOfInning,
+			Transition.EndOfGame, StateID.EndOfGame, Transition.EndOfTutorials, StateID.EndOfTutorials };
+		Add(new BeginState(), Transition.Restart, StateID.PrePitch);
+		Add(new PrePitchState(), Transition.ThrowBall, StateID.ThrowBall, Transition.ShowChange, StateID.ShowChange,
+			Transition.BallInAir, StateID.PickOff);
+		Add(new ShowChangeState(), Transition.Restart, StateID.PrePitch);
+		Add(new PickOffState(), Transition.ProcessFinish, StateID.ProcessFinish);
+		Add(new ThrowBallState(), Transition.BallInAir, StateID.HitInAirState, Transition.ProcessFinish, StateID.ProcessFinish);
+		Add(new HitInAirState(), Transition.CaughtOnFly, StateID.CaughtOnFly, Transition.HitLand, StateID.HitLand);
+		Add(new HitLandState(), Transition.ProcessFinish, StateID.ProcessFinish, Transition.HitInfield, StateID.HitInfield,
+			Transition.HitOutfield, StateID.HitOutfield, Transition.ErrorBall, StateID.ErrorBall);
+		Add(new CaughtOnFlyState(), playEnd, Transition.ProcessFinish, StateID.ProcessFinish);
+		Add(new HitOutfieldState(), playEnd, Transition.ProcessFinish, StateID.ProcessFinish);
+		Add(new PlayOutState(StateID.HitInfield, 2.0f), Transition.ProcessFinish, StateID.ProcessFinish);
+		Add(new PlayOutState(StateID.ErrorBall, 1.5f), Transition.ProcessFinish, StateID.ProcessFinish);
+		Add(new ProcessFinishState(), playEnd);
+		Add(new EndOfInningState(), Transition.Restart, StateID.PrePitch);
+		Add(new EndOfGameState());
+		Add(new EndOfTutorialsState());
+	}
+
+	/// <summary>
+	/// Adds a state with its map: pairs of transition and state, or arrays of such pairs.
+	/// </summary>
+	private void Add(FSMState state, params object[] map)
+	{
+		List<object> pairs = new List<object>();
+		foreach (object item in map)
+		{
+			if (item is object[])
+			{
+				pairs.AddRange((object[])item);
+			}
+			else
+			{
+				pairs.Add(item);
+			}
+		}
+		for (int i = 0; i < pairs.Count; i += 2)
+		{
+			state.AddTransition((Transition)pairs[i], (StateID)pairs[i + 1]);
+		}
+		AddState(state);
+	}
+
+	/// <summary>
 	/// The first state added is the one the machine starts in.
 	/// </summary>
 	public void AddState(FSMState state)

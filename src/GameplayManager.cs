@@ -835,7 +835,7 @@ public class GameplayManager : MonoBehaviour {
 
     public void ShowChange() {
 
-        if (gameStyle == EGameStyle.HitBall) {
+        if (gameStyle != EGameStyle.HitBall) {
             // true and false return the two candidates. They line up with selection choices 1 and
             // 2, which pass the same flags to ManualPutInNewPitcher.
             int id = BaseballSim.instance.GetIDForChangePitcher(true);

@@ -1,0 +1,17 @@
+/// <summary>
+/// The tutorial's last hint and reward; their button calls GameplayManager.TutorialsEnd.
+/// </summary>
+public class EndOfTutorialsState : FSMState
+{
+	public EndOfTutorialsState()
+	{
+		stateID = StateID.EndOfTutorials;
+	}
+
+	public override void DoBeforeEntering()
+	{
+		AppManager.instance.StoreManager.myTeamData.tutorialsData.firstPlay = true;
+		MonoInstance<UIPlaying>.instance.dialogGame.tutorialsEnd.SetActiveRecursively(true);
+		MonoInstance<UIPlaying>.instance.dialogGame.tutorialsEndReward.SetActiveRecursively(true);
+	}
+}
