@@ -33,7 +33,11 @@ public class DialogPurchase : UIDialog
 	private void OnPurchased()
 	{
 		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.PurchaseSuccess);
-		ShellManager.instance.topMenu.Refresh();
+		// The match has no top menu.
+		if (ShellManager.instance != null)
+		{
+			ShellManager.instance.topMenu.Refresh();
+		}
 	}
 
 	public void CloseAction()
