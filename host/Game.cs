@@ -36,6 +36,9 @@ public class Game
 				Press(words[1], words.Length > 2 ? words[2] : null);
 				Engine.RunSeconds(settleSeconds);
 				return "";
+			case "tap":
+				Press(words[1], words.Length > 2 ? words[2] : null);
+				return "";
 			case "back":
 				Engine.PressKeyUp(KeyCode.Escape);
 				Engine.RunSeconds(settleSeconds);

@@ -15,15 +15,16 @@ public abstract class UITweener : MonoBehaviour
 	bool started;
 	float startTime;
 
+	// Like NGUI's (ignoreTimeScale), tweens run on real time, so a paused game still shows its dialogs.
 	void Update()
 	{
 		if (!started)
 		{
 			started = true;
-			startTime = Time.time + delay;
+			startTime = Time.realtimeSinceStartup + delay;
 		}
-		if (Time.time < startTime) return;
-		factor += (duration > 0f ? 1f / duration : 1000f) * direction * Time.deltaTime;
+		if (Time.realtimeSinceStartup < startTime) return;
+		factor += (duration > 0f ? 1f / duration : 1000f) * direction * Time.realDelta;
 		if (style == Style.Loop)
 		{
 			if (factor > 1f || factor < 0f) factor -= Mathf.FloorToInt(factor);

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double timeD, fixedTimeD, realD;
-		internal static float frameDelta;
+		internal static float frameDelta, realDelta;
 		internal static bool inFixed;
 		static float scale = 1f;
 
@@ -22,6 +22,7 @@ namespace UnityEngine
 		internal static void BeginFrame(float step)
 		{
 			frameDelta = step * scale;
+			realDelta = step;
 			timeD += frameDelta;
 			realD += step;
 		}
