@@ -456,6 +456,7 @@ public class GameplayManager : MonoBehaviour {
 
                 if (didHit) {
                     fDidHitTime = 0.1f;
+                    hitPosition = FieldingManager.instance.Ball.GetPosAfterTime(fDidHitTime);
                     // Random.Range with floats includes both ends, so the angle falls anywhere
                     // from -2 to 92.
                     hitAngle = UnityEngine.Random.Range(-2f, 92f);
