@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (a plain physics step: gravity, box/sphere contacts, raycasts); not the real library.
+// Stand-in for the Unity engine (a plain physics step: gravity, box/sphere contacts and their response, raycasts); not the real library.
 using System;
 using System.Collections.Generic;
 
@@ -12,10 +12,18 @@ namespace UnityEngine
 		[NonSerialized] internal HashSet<Collider> touching = new HashSet<Collider>();
 	}
 
+	// Surface of a collider; a collider without one has the engine's default (friction 0.6, no bounce).
+	public class PhysicMaterial : Object
+	{
+		public float bounciness;
+		public float dynamicFriction = 0.6f;
+	}
+
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
 		public Vector3 center;
+		public PhysicMaterial material;
 
 		internal bool Usable { get { return enabled && !destroyed && go.Live; } }
 
@@ -94,7 +102,9 @@ namespace UnityEngine
 			return list;
 		}
 
-		// One fixed step: gravity and motion of non-kinematic bodies, then new contacts.
+		// One fixed step: gravity and motion of non-kinematic bodies, the response to what a body's
+		// sphere touches (pushed out, no velocity into the surface, friction, bounce from the
+		// materials), then OnCollisionEnter for new contacts.
 		internal static void Step(float dt)
 		{
 			List<Rigidbody> bodies = Live<Rigidbody>();
@@ -114,8 +124,21 @@ namespace UnityEngine
 				foreach (Collider own in rb.gameObject.GetComponents<Collider>())
 				{
 					if (!own.enabled) continue;
+					Vector3 start = own.WorldCenter - moves[rb];
 					foreach (Collider other in colliders)
-						if (other.go != rb.go && other.Usable && (Overlap(own, other) || Swept(own, moves[rb], other))) now.Add(other);
+					{
+						if (other.go == rb.go || !other.Usable) continue;
+						float t;
+						bool swept = Swept(own, start, moves[rb], other, out t);
+						if (!swept && !Overlap(own, other)) continue;
+						now.Add(other);
+						if (own is SphereCollider s)
+						{
+							// A centre that passed into the collider goes back to where it entered.
+							if (swept && t > 0f) rb.transform.position = rb.transform.position + (start + moves[rb].normalized * t - s.WorldCenter);
+							Respond(rb, s, other);
+						}
+					}
 				}
 				foreach (Collider other in now)
 				{
@@ -125,6 +148,65 @@ namespace UnityEngine
 				}
 				rb.touching = now;
 			}
+		}
+
+		// Below this speed into a surface nothing bounces, as in the engine.
+		const float BounceThreshold = 2f;
+
+		// Pushes the sphere out of the other collider, drops its velocity into the surface (or
+		// bounces it back by the materials' mean bounciness) and slows the rest by their mean friction.
+		static void Respond(Rigidbody rb, SphereCollider s, Collider other)
+		{
+			Vector3 n;
+			float depth;
+			if (!Contact(s, other, out n, out depth)) return;
+			rb.transform.position = rb.transform.position + n * depth;
+			Vector3 v = rb.velocity;
+			float into = -Vector3.Dot(v, n);
+			if (into <= 0f) return;
+			PhysicMaterial a = s.material, b = other.material;
+			float bounce = ((a == null ? 0f : a.bounciness) + (b == null ? 0f : b.bounciness)) / 2f;
+			float friction = ((a == null ? 0.6f : a.dynamicFriction) + (b == null ? 0.6f : b.dynamicFriction)) / 2f;
+			Vector3 along = v + n * into;
+			float speed = along.magnitude;
+			float slowed = Math.Max(0f, speed - friction * into);
+			along = speed > 0f ? along * (slowed / speed) : along;
+			rb.velocity = along + n * (into > BounceThreshold ? into * bounce : 0f);
+		}
+
+		// The way out of the other collider for the sphere (unit normal) and how deep it is in.
+		static bool Contact(SphereCollider s, Collider other, out Vector3 n, out float depth)
+		{
+			Vector3 c = s.WorldCenter;
+			float r = s.WorldRadius;
+			n = Vector3.up;
+			depth = 0f;
+			if (other is SphereCollider o)
+			{
+				Vector3 d = c - o.WorldCenter;
+				if (d.magnitude > 1e-5f) n = d.normalized;
+				depth = r + o.WorldRadius - d.magnitude;
+				return depth > 0f;
+			}
+			if (!(other is BoxCollider b)) return false;
+			Vector3 local = b.transform.InverseTransformPoint(c) - b.center;
+			Vector3 h = b.size * 0.5f;
+			var clamped = new Vector3(Mathf.Clamp(local.x, -h.x, h.x), Mathf.Clamp(local.y, -h.y, h.y), Mathf.Clamp(local.z, -h.z, h.z));
+			Vector3 outside = c - b.transform.TransformPoint(clamped + b.center);
+			if (outside.magnitude > 1e-4f)
+			{
+				n = outside.normalized;
+				depth = r - outside.magnitude;
+				return depth > 0f;
+			}
+			// The centre is in the box: out through the nearest face.
+			Vector3 scale = b.transform.lossyScale;
+			float[] gap = { (h.x - Math.Abs(local.x)) * Math.Abs(scale.x), (h.y - Math.Abs(local.y)) * Math.Abs(scale.y), (h.z - Math.Abs(local.z)) * Math.Abs(scale.z) };
+			int axis = gap[0] <= gap[1] && gap[0] <= gap[2] ? 0 : gap[1] <= gap[2] ? 1 : 2;
+			Vector3 face = axis == 0 ? new Vector3(local.x < 0f ? -1f : 1f, 0f, 0f) : axis == 1 ? new Vector3(0f, local.y < 0f ? -1f : 1f, 0f) : new Vector3(0f, 0f, local.z < 0f ? -1f : 1f);
+			n = (b.transform.rotation * face).normalized;
+			depth = r + gap[axis];
+			return true;
 		}
 
 		static bool Overlap(Collider a, Collider b)
@@ -142,13 +224,14 @@ namespace UnityEngine
 			return false;
 		}
 
-		// Whether a sphere's centre passed through the other collider during this step's move.
-		static bool Swept(Collider own, Vector3 move, Collider other)
+		// Whether a sphere's centre entered the other collider during this step's move from start,
+		// and how far along the move (t).
+		static bool Swept(Collider own, Vector3 start, Vector3 move, Collider other, out float t)
 		{
+			t = 0f;
 			float length = move.magnitude;
 			if (!(own is SphereCollider) || length == 0f) return false;
-			float t;
-			return Intersect(new Ray(own.WorldCenter - move, move), other, out t) && t <= length;
+			return Intersect(new Ray(start, move), other, out t) && t <= length;
 		}
 
 		// Closest point of the (possibly rotated and scaled) box to the sphere's centre.
