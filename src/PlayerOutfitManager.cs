@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -7,10 +6,23 @@ using UnityEngine;
 public class PlayerOutfitManager : MonoInstance<PlayerOutfitManager>
 {
 	/// <summary>
-	/// homeAtBat tells which side bats, so which uniform the fielders wear.
+	/// homeAtBat tells which side bats: the batter and runners wear its uniform, the fielders the
+	/// other one.
 	/// </summary>
 	public void TransitionClothes(int homeUniformId, int visitingUniformId, bool homeAtBat)
 	{
-		throw new NotImplementedException("later issue");
+		FieldingManager field = FieldingManager.instance;
+		int batting = homeAtBat ? homeUniformId : visitingUniformId;
+		int fielding = homeAtBat ? visitingUniformId : homeUniformId;
+		field.Pitcher.Uniform = fielding;
+		foreach (Fielder fielder in field.defendingPlayers)
+		{
+			fielder.Uniform = fielding;
+		}
+		field.Batter.Uniform = batting;
+		foreach (Runner runner in field.runners)
+		{
+			runner.Uniform = batting;
+		}
 	}
 }

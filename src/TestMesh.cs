@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -7,8 +6,16 @@ using UnityEngine;
 /// </summary>
 public class TestMesh : MonoBehaviour
 {
+	/// <summary>
+	/// The points of the line drawn.
+	/// </summary>
+	public Vector3[] line = new Vector3[0];
+
+	/// <summary>
+	/// Draws the trajectory as one line through its points.
+	/// </summary>
 	public void initSprite(List<Vector3> trajectory)
 	{
-		throw new NotImplementedException("later issue");
+		line = trajectory.ToArray();
 	}
 }
