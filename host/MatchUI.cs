@@ -23,6 +23,7 @@ public static partial class Scenes
 				field.SetValue(game, Caption(game.transform, field.Name));
 			}
 		}
+		game.labelSpeed = Add<UILabel>(game.transform, "labelSpeed");
 		game.containerBase = Child(game.transform, "containerBase");
 		game.spriteFirst = Caption(game.containerBase.transform, "spriteFirst");
 		game.spriteSecond = Caption(game.containerBase.transform, "spriteSecond");

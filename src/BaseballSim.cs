@@ -64,11 +64,6 @@ public class BaseballSim : MonoInstance<BaseballSim>
 	public float fThrowOffset;
 
 	/// <summary>
-	/// Seconds a swing takes from its start to the contact spot (Batter.SwingTime).
-	/// </summary>
-	private const float SwingTime = 0.2f;
-
-	/// <summary>
 	/// How far, in units along the pitch, the ball may be off the bat when the swing gets there
 	/// (about 0.1 s of a pitch); a bunt is held out longer.
 	/// </summary>
@@ -280,7 +275,7 @@ public class BaseballSim : MonoInstance<BaseballSim>
 	}
 
 	/// <summary>
-	/// The swing reaches the bat SwingTime after now. It meets the ball when the ball is then
+	/// The swing reaches the bat Batter.SwingTime after now. It meets the ball when the ball is then
 	/// within SwingWindow units of the bat along the pitch (BuntWindow on a bunt) and passes the
 	/// bat at its height. hitTime is the ball's flight time when it reaches the bat (so minus
 	/// Ball.CurrentTime() it is the seconds left), hitPosition the ball there. On time gives 45; a
@@ -297,7 +292,7 @@ public class BaseballSim : MonoInstance<BaseballSim>
 		toMound = toMound.normalized;
 		bool bunt = GameplayManager.Instance.IsBunting;
 		float window = bunt ? BuntWindow : SwingWindow;
-		float early = Along(ball.GetPosAfterTime(SwingTime) - bat.position, toMound);
+		float early = Along(ball.GetPosAfterTime(global::Batter.SwingTime) - bat.position, toMound);
 		if (Math.Abs(early) > window)
 		{
 			return false;

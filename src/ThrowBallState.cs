@@ -20,6 +20,8 @@ public class ThrowBallState : FSMState
 
 	private bool atMitt;
 
+	private bool released;
+
 	/// <summary>
 	/// Seconds until the play ends; negative while the pitch goes on.
 	/// </summary>
@@ -39,7 +41,9 @@ public class ThrowBallState : FSMState
 		hinted = false;
 		hitByPitch = false;
 		atMitt = false;
+		released = false;
 		finishTime = -1;
+		MonoInstance<UIPlaying>.instance.dialogGame.labelSpeed.text = "";
 		if (gameplay.gameStyle == EGameStyle.HitBall)
 		{
 			gameplay.StartPrePitchInHit();
@@ -66,6 +70,11 @@ public class ThrowBallState : FSMState
 		if (ball.HasBeenCaught())
 		{
 			return;
+		}
+		if (!released)
+		{
+			released = true;
+			MonoInstance<UIPlaying>.instance.dialogGame.labelSpeed.text = (int)gameplay.fSpeedCurrentPitch + " MPH";
 		}
 		if (gameplay.didHit && decided == BaseballSim.EHitResult.None)
 		{
