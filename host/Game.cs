@@ -52,28 +52,24 @@ public class Game
 
 	/// <summary>
 	/// What a wired button does: calls the public method on the newest active object that has the
-	/// component.
+	/// component. For a method without a parameter, arg n picks the n-th active object that has it
+	/// (a row of a list) in the order show prints them.
 	/// </summary>
 	public void Press(string target, string arg)
 	{
 		int dot = target.LastIndexOf('.');
 		Type type = FindType(target.Substring(0, dot));
 		string methodName = target.Substring(dot + 1);
-		Component component = null;
-		foreach (GameObject go in Engine.Objects.Reverse())
-		{
-			if (go.active && go.GetComponent(type) != null)
-			{
-				component = go.GetComponent(type);
-				break;
-			}
-		}
-		if (component == null)
+		MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == methodName && arg != null && m.GetParameters().Length == 1)
+			?? type.GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == 0);
+		List<GameObject> objects = Engine.Objects.Where(go => go.active && go.GetComponent(type) != null).ToList();
+		if (objects.Count == 0)
 		{
 			throw new InvalidOperationException("no active " + type.Name);
 		}
-		MethodInfo method = type.GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == (arg == null ? 0 : 1));
-		object[] args = arg == null ? new object[0] : new object[] { Convert(arg, method.GetParameters()[0].ParameterType) };
+		bool row = arg != null && method.GetParameters().Length == 0;
+		Component component = objects[row ? int.Parse(arg) - 1 : objects.Count - 1].GetComponent(type);
+		object[] args = arg == null || row ? new object[0] : new object[] { Convert(arg, method.GetParameters()[0].ParameterType) };
 		method.Invoke(component, args);
 	}
 

@@ -74,30 +74,30 @@ public static partial class Scenes
 
 		ShellManager shell = Add<ShellManager>(root, "ShellManager");
 		shell.popupsRoot = Child(root, "Popups").transform;
-		shell.topMenu = Menu<ShellMenu>(root, "topMenu", false);
+		shell.topMenu = Menu<TopMenu>(root, "topMenu", false);
 		shell.sideMenu = Menu<ShellMenu>(root, "sideMenu", true);
 		shell.slidingController = shell.sideMenu.mainController;
 		shell.sideMenu.mainController = null;
-		shell.mainMenu = Menu<ShellMenu>(root, "mainMenu", true);
-		shell.levelUpMenu = Menu<ShellMenu>(root, "levelUpMenu", true);
+		shell.mainMenu = Menu<MainMenu>(root, "mainMenu", true);
+		shell.levelUpMenu = Menu<LevelUpMenu>(root, "levelUpMenu", true);
 		shell.rewardMenu = Menu<RewardMenu>(root, "rewardMenu", true);
 		shell.resultMenu = shell.rewardMenu;
 		shell.newSeasonMenu = Menu<NewSeasonMenu>(root, "newSeasonMenu", true);
 		shell.kickMenu = Menu<KickMenu>(root, "kickMenu", true);
-		shell.readyMenu = Menu<ShellMenu>(root, "readyMenu", true);
+		shell.readyMenu = Menu<ReadyMenu>(root, "readyMenu", true);
 		shell.cupMenu = Menu<CupMenu>(root, "cupMenu", true);
 		shell.seasonMenu = Menu<SeasonMenu>(root, "seasonMenu", true);
 		shell.teamBatterMenu = Menu<TeamBattersMenu>(root, "teamBatterMenu", true);
-		shell.teamPitcherMenu = Menu<ShellMenu>(root, "teamPitcherMenu", true);
+		shell.teamPitcherMenu = Menu<TeamPitchersMenu>(root, "teamPitcherMenu", true);
 		shell.teamUpgradeMenu = Menu<ShellMenu>(root, "teamUpgradeMenu", true);
-		shell.teamUniformMenu = Menu<ShellMenu>(root, "teamUniformMenu", true);
+		shell.teamUniformMenu = Menu<UniformMenu>(root, "teamUniformMenu", true);
 		shell.storeFreeAgentsMenu = Menu<StoreFreeAgentsMenu>(root, "storeFreeAgentsMenu", true);
 		shell.storeDraftMenu = Menu<StoreDraftMenu>(root, "storeDraftMenu", true);
 		shell.storeBoostsMenu = Menu<StoreBoostsMenu>(root, "storeBoostsMenu", true);
 		shell.storeUpgradeMenu = Menu<ShellMenu>(root, "storeUpgradeMenu", true);
-		shell.storeUniformMenu = Menu<ShellMenu>(root, "storeUniformMenu", true);
+		shell.storeUniformMenu = Menu<UniformMenu>(root, "storeUniformMenu", true);
 		shell.statsAchievement = Menu<ShellMenu>(root, "statsAchievement", true);
-		shell.statsTeams = Menu<ShellMenu>(root, "statsTeams", true);
+		shell.statsTeams = Menu<StatsTeamsMenu>(root, "statsTeams", true);
 		shell.statsBatters = Menu<ShellMenu>(root, "statsBatters", true);
 		shell.statsPitchers = Menu<ShellMenu>(root, "statsPitchers", true);
 		// The scene's order: the nine screens skipped on low quality stand at 4, 8 to 11 and 14 to 17.
@@ -109,7 +109,7 @@ public static partial class Scenes
 			shell.statsPitchers, shell.newSeasonMenu, shell.rewardMenu, shell.levelUpMenu };
 
 		shell.dialogRate = Dialog<DialogRequest>("dialogRate");
-		shell.dialogDailyBonus = Dialog<UIDialog>("dialogDailyBonus");
+		shell.dialogDailyBonus = Dialog<DialogDailyBonus>("dialogDailyBonus");
 		shell.dialogExitGame = Dialog<DialogExitGame>("dialogExitGame");
 		shell.dialogMonthSale = Dialog<DialogMonthSale>("dialogMonthSale");
 		shell.dialogWeekSale = Dialog<DialogWeekSale>("dialogWeekSale");
@@ -240,7 +240,7 @@ public static partial class Scenes
 		{ "titlePrefab", typeof(TeamRosterSectionTitleItem) }, { "titilePrefab", typeof(TeamRosterSectionTitleItem) },
 		{ "rosterPrefab", typeof(TeamRosterItem) }, { "boostsPrefab", typeof(StoreBoostsItem) },
 		{ "draftPrefab", typeof(DraftItem) }, { "tradePrefab", typeof(TradeItem) }, { "playerPrefab", typeof(FreePlayerItem) },
-		{ "taskItem", typeof(TaskItem) } };
+		{ "taskItem", typeof(TaskItem) }, { "swapPrefab", typeof(SwapPlayerItem) } };
 
 	/// <summary>Widget array lengths by Type.field or field, where the code needs a count (ten stars
 	/// for ratings of 1 to 10); others get DefaultLength.</summary>
@@ -251,7 +251,9 @@ public static partial class Scenes
 		{ "RewardMenu.rewardArry", 3 }, { "DialogLose.obj", 4 }, { "DialogPurchase.labelNum", 6 }, { "DialogPurchase.labelPrice", 6 },
 		{ "DialogSeasonRank.teamName", 18 }, { "DialogSeasonRank.teamWin", 18 }, { "DialogSeasonRank.teamGb", 18 },
 		{ "DialogTeamManager.labelTask", 3 }, { "DialogTeamManager.done", 3 }, { "DialogPlayerInfo.labels", 3 },
-		{ "DialogPlayerInfo.nums", 3 }, { "stars", 10 } };
+		{ "DialogPlayerInfo.nums", 3 }, { "stars", 10 },
+		{ "StatsTeamsMenu.labelRecord", 4 }, { "UniformMenu.labelItem", GlobeData.ClothNum }, { "DialogDailyBonus.days", 7 },
+		{ "StoreBoostsMenu.boost", 0 } };
 	const int DefaultLength = 5;
 
 	/// <summary>

@@ -285,6 +285,8 @@ public class BackKeyManager
 			ps._obj.GetComponent<DialogLose>().Close();
 		else if( ps._type == "DialogVideoReward" )
 			ps._obj.GetComponent<DialogVideoReward>().Close();
+		else if( ps._type == "DialogDailyBonus" )
+			ps._obj.GetComponent<DialogDailyBonus>().Close();
 	}
 
 	/// <summary>

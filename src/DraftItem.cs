@@ -20,8 +20,16 @@ public class DraftItem : MonoBehaviour
 		ownNum.text = "YOU OWN:" + AppManager.instance.StoreManager.myTeamData.draftNum[id];
 	}
 
+	/// <summary>
+	/// With no pick of this type it shows the not-enough note.
+	/// </summary>
 	public void SpinAction()
 	{
+		if (AppManager.instance.StoreManager.myTeamData.draftNum[id] == 0)
+		{
+			ShellManager.instance.ShowNotEnoughLog();
+			return;
+		}
 		ShellManager.instance.ShowDialogDraftSpin(id);
 	}
 }

@@ -122,6 +122,16 @@ public static class GlobeData
 	public static int[] saleNum3 = { 1, 3, 6, 10 };
 
 	/// <summary>
+	/// Week sale pack: coins, gems and auto-play boosts.
+	/// </summary>
+	public static int[] weekSaleNum = { 30000, 150, 3 };
+
+	/// <summary>
+	/// A free agent's price in coins for each star.
+	/// </summary>
+	public static int freeAgentStarPrice = 1000;
+
+	/// <summary>
 	/// Sprite of boost 1 to 3 (auto-play, ice wrap, energy drink).
 	/// </summary>
 	public static string[] spriteNameBoosts = { "boost_autoplay", "boost_icewrap", "boost_energy" };

@@ -34,7 +34,7 @@ public class KickMenu : ShellMenu
 			int cupDiff = AppManager.instance.StoreManager.myTeamData.cupDiffNum;
             int priceNum = AppManager.instance.StorageManager.TournamentDataList.GetEntryFeeNum(cupDiff);
 			
-			if(AppManager.instance.StoreManager.myTeamData.money >= 0)
+			if(AppManager.instance.StoreManager.myTeamData.money >= priceNum)
 			{
 				AppManager.instance.StoreManager.myTeamData.money -= priceNum;
 				// Saved before the refresh so the top menu shows the reduced money.

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// A team's roster: name, logo, the nine lineup places, three substitutes and the pitching staff,
 /// each held as a player id.
@@ -29,6 +31,56 @@ public class RosterData
 	private static PlayerData Get(int id)
 	{
 		return AppManager.instance.StorageManager.GetPlayerByID(id);
+	}
+
+	/// <summary>
+	/// The twelve batters: the lineup in field order, then the substitutes.
+	/// </summary>
+	public int[] Batters()
+	{
+		return new int[] { Catcher, FirstBase, SecondBase, ThirdBase, Shortstop, LeftField, CenterField, RightField, DesignatedHitter, Sub1, Sub2, Sub3 };
+	}
+
+	/// <summary>
+	/// Puts each of the two players in the other's place; a player not on the roster leaves his
+	/// place to the other.
+	/// </summary>
+	public void Swap(int id1, int id2)
+	{
+		for (EPlayerPosition p = EPlayerPosition.Catcher; p <= EPlayerPosition.DesignatedHitter; p++)
+		{
+			Swap(ref Slot(p), id1, id2);
+		}
+		Swap(ref Sub1, id1, id2);
+		Swap(ref Sub2, id1, id2);
+		Swap(ref Sub3, id1, id2);
+		Swap(Starters, id1, id2);
+		Swap(Relievers, id1, id2);
+	}
+
+	/// <summary>
+	/// Swaps the two players in a list of places, such as an inactive list.
+	/// </summary>
+	public static void Swap(IList<int> ids, int id1, int id2)
+	{
+		for (int i = 0; i < ids.Count; i++)
+		{
+			int id = ids[i];
+			Swap(ref id, id1, id2);
+			ids[i] = id;
+		}
+	}
+
+	private static void Swap(ref int place, int id1, int id2)
+	{
+		if (place == id1)
+		{
+			place = id2;
+		}
+		else if (place == id2)
+		{
+			place = id1;
+		}
 	}
 
 	/// <summary>

@@ -101,6 +101,7 @@ public class ShellManager : MonoBehaviour
 			ShowFeatureView();
 		}
 		AppManager.instance.isTutorials = false;
+		AppManager.instance.ActiveGame = null;
 	}
 	
 	public bool nextHide = false;
@@ -738,6 +739,14 @@ public class ShellManager : MonoBehaviour
 	public void ShowDialogDailyBonus()
 	{
 		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
+		GameObject go = (GameObject)Instantiate(dialogDailyBonus);
+		InitPopupObj(go, popupsRoot);
+		DialogDailyBonus dialog = go.GetComponent<DialogDailyBonus>();
+		if (dialog != null)
+		{
+			dialog.Setup();
+			dialog.Show();
+		}
 	}
 	
 	public void ShowDialogDailyTask()

@@ -324,23 +324,46 @@ public class StorageManager
 	/// </summary>
 	public List<int> GetFreeAgentIds()
 	{
-		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
-		RosterData r = team.rosterData;
-		List<int> owned = new List<int> { r.Catcher, r.FirstBase, r.SecondBase, r.ThirdBase, r.Shortstop,
-			r.LeftField, r.CenterField, r.RightField, r.DesignatedHitter, r.Sub1, r.Sub2, r.Sub3 };
-		owned.AddRange(r.Starters);
-		owned.AddRange(r.Relievers);
+		List<int> owned = Owned();
 		List<int> ids = new List<int>();
-		List<PlayerData> players = new List<PlayerData>(BatterDataList.Players);
-		players.AddRange(PitcherDataList.Players);
-		foreach (PlayerData p in players)
+		foreach (PlayerData p in AllPlayers())
 		{
-			if (ids.Count < 10 && !owned.Contains(p.ID) && !team.IsPlayerInactive(p.ID))
+			if (ids.Count < 10 && !owned.Contains(p.ID))
 			{
 				ids.Add(p.ID);
 			}
 		}
 		return ids;
+	}
+
+	/// <summary>
+	/// The player a draft pick of type 0 to 3 brings: one the user does not have, of the stars
+	/// that team difficulty 2, 4, 6 or 8 gives.
+	/// </summary>
+	public int GetDraftPlayer(int id)
+	{
+		return Pick(AllPlayers(), TeamDifficultyDataList.GetTeamDifficultyLevel(2 * id + 2), Owned());
+	}
+
+	private List<PlayerData> AllPlayers()
+	{
+		List<PlayerData> players = new List<PlayerData>(BatterDataList.Players);
+		players.AddRange(PitcherDataList.Players);
+		return players;
+	}
+
+	/// <summary>
+	/// The user's players: the roster and the inactive lists.
+	/// </summary>
+	private List<int> Owned()
+	{
+		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
+		List<int> owned = new List<int>(team.rosterData.Batters());
+		owned.AddRange(team.rosterData.Starters);
+		owned.AddRange(team.rosterData.Relievers);
+		owned.AddRange(team.inactiveBatter);
+		owned.AddRange(team.inactivePitcher);
+		return owned;
 	}
 
 	/// <summary>
@@ -384,9 +407,16 @@ public class StorageManager
 		Finish(callback);
 	}
 
+	/// <summary>
+	/// The week sale pack: coins, gems and auto-play boosts of GlobeData.weekSaleNum.
+	/// </summary>
 	public void GetWeekSale(Action callback)
 	{
-		throw new NotImplementedException("later issue");
+		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
+		team.money += GlobeData.weekSaleNum[0];
+		team.gem += GlobeData.weekSaleNum[1];
+		team.autoPlayNum += GlobeData.weekSaleNum[2];
+		Finish(callback);
 	}
 
 	/// <summary>
@@ -403,14 +433,34 @@ public class StorageManager
 		Finish(callback);
 	}
 
+	/// <summary>
+	/// The rewarded video's prize: a gem when the video was offered for chips (AppManager.isChips),
+	/// else 1500 coins, as ShellManager.FreeCoins gives.
+	/// </summary>
 	public void GetAdsPurchase()
 	{
-		throw new NotImplementedException("later issue");
+		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
+		if (AppManager.instance.isChips)
+		{
+			team.gem += 1;
+		}
+		else
+		{
+			team.money += 1500;
+		}
+		Finish(null);
 	}
 
+	/// <summary>
+	/// Saves, shows the new totals in the menu's top bar and calls back.
+	/// </summary>
 	private void Finish(Action callback)
 	{
 		AppManager.instance.StoreManager.Save();
+		if (ShellManager.instance != null)
+		{
+			ShellManager.instance.topMenu.Refresh();
+		}
 		if (callback != null)
 		{
 			callback();

@@ -35,6 +35,11 @@ public class TeamRosterItem : MonoBehaviour
 	/// </summary>
 	private void Swap(int id1, int id2)
 	{
-		throw new System.NotImplementedException("later issue");
+		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
+		team.rosterData.Swap(id1, id2);
+		RosterData.Swap(team.inactiveBatter, id1, id2);
+		RosterData.Swap(team.inactivePitcher, id1, id2);
+		AppManager.instance.StoreManager.Save();
+		ShellManager.instance.activeMenu.Refresh();
 	}
 }

@@ -49,6 +49,16 @@ namespace UnityEngine
 			Engine.DestroyNow(obj);
 		}
 
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in Engine.Objects)
+			{
+				Component c = go.GetComponent(type);
+				if (c != null) return c;
+			}
+			return null;
+		}
+
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
