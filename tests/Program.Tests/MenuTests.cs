@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The menu scene's jobs, pressed as a person would through the host.
+/// </summary>
+public class MenuTests : IDisposable
+{
+	/// <summary>
+	/// Statics live on between tests, as they would not after a restart: the back key's stack of
+	/// dialogs and the next scene.
+	/// </summary>
+	public void Dispose()
+	{
+		BackKeyManager.Instance.PopAllFromStack();
+		GlobeData.nextScene = 0;
+	}
+
+	static MyTeamData Team
+	{
+		get { return AppManager.instance.StoreManager.myTeamData; }
+	}
+
+	[Fact]
+	public void AQuickGameStartBuildsTheMatchKeepsItAndAsksForTheLoadingScene()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.QuickGameAction");
+		game.Press("ReadyMenu.StartAction", null);
+		List<string> requested = new List<string>();
+		Engine.SceneLoader = requested.Add;
+		Engine.RunFrame();
+
+		GameData active = AppManager.instance.ActiveGame;
+		Assert.Equal(EMatchType.QuickGame, active.Matchup);
+		Assert.Equal(EPlayStyle.InningOfStart, active.PlayStyle);
+		Assert.Equal(1, active.Scoreboard.Inning);
+		Assert.Equal(EInningHalf.Top, active.Scoreboard.InningHalf);
+		Assert.False(active.ManOnBase(1) || active.ManOnBase(2) || active.ManOnBase(3));
+		Assert.Same(active, AppManager.instance.StoreManager.gameDataList.GetByID("QuickGame"));
+		Assert.True(AppManager.instance.StoreManager.settingData.FirstQuickGameStart);
+		Assert.True(AppManager.instance.isTutorials);
+		Assert.Equal(1, GlobeData.nextScene);
+		Assert.Equal(new[] { "loading" }, requested);
+	}
+
+	[Fact]
+	public void AutoPlayStoresTheResultAndUsesTheBoost()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		Team.autoPlayNum = 1;
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.QuickGameAction");
+		game.Command("press ReadyMenu.AutoAction");
+		game.Command("wait 1");
+		Assert.Contains("[dialogEndOfGame(Clone)]", game.Command("show"));
+		Assert.Equal(0, Team.autoPlayNum);
+		Assert.Equal(1, Team.statsData.quickGame[0]);
+		game.Command("press ShellManager.StatsTeamsPressed");
+		Assert.Contains("QUICK GAME  G 1", game.Command("show"));
+	}
+
+	[Fact]
+	public void AutoPlayWithoutABoostPlaysNothing()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.QuickGameAction");
+		game.Command("press ReadyMenu.AutoAction");
+		Assert.Contains("Not enough money!", game.Command("show"));
+		Assert.Equal(0, Team.statsData.allGame[0]);
+	}
+
+	[Fact]
+	public void TheLevelUpRaisesTheLevelUnlocksItsRewardAndGoesOnWithoutLooping()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		Team.levelDataAndDailyTask.flagLevelTask = new bool[] { true, true, true };
+		game.Command("press ShellManager.SetLevelUp");
+		Assert.Contains("LEVEL UP! Lv.2", game.Command("show"));
+		Assert.Equal(2, Team.levelDataAndDailyTask.levelNum);
+		Assert.True(Team.unlockSeason);
+		Assert.Equal(0, Team.levelDataAndDailyTask.GetTaskNum());
+		game.Command("press ShellManager.SetReward");
+		Assert.Contains("Unlock Season", game.Command("show"));
+		game.Command("press RewardMenu.ContinueAction");
+		Assert.Same(ShellManager.instance.mainMenu, ShellManager.instance.activeMenu);
+	}
+
+	[Fact]
+	public void ADraftSpinUsesThePickAndThePlayerJoinsTheTeam()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		Team.draftNum[3] = 1;
+		game.Command("press ShellManager.StoreDraftPressed");
+		game.Command("press DraftItem.SpinAction 4");
+		game.Command("wait 2");
+		Assert.Equal(0, Team.draftNum[3]);
+		// A pick of the best kind beats the weakest player of his place, who goes inactive.
+		Assert.Equal(1, Team.inactiveBatter.Count + Team.inactivePitcher.Count);
+		Assert.Contains("Player placed at", game.Command("show"));
+	}
+
+	[Fact]
+	public void AFreeAgentIsRefusedWithoutTheMoneyAndBoughtWithIt()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		game.Command("press ShellManager.StoreFreeAgentsPressed");
+		game.Command("press FreePlayerItem.BuyAction 1");
+		Assert.Contains("Not enough money!", game.Command("show"));
+		Assert.Empty(Team.inactiveBatter);
+
+		int agent = AppManager.instance.StorageManager.GetFreeAgentIds()[0];
+		Team.money = 10000;
+		game.Command("press FreePlayerItem.BuyAction 1");
+		Assert.Equal(10000 - AppManager.instance.StorageManager.GetPlayerByID(agent).OverallRating * GlobeData.freeAgentStarPrice, Team.money);
+		Assert.DoesNotContain(agent, AppManager.instance.StorageManager.GetFreeAgentIds());
+	}
+
+	[Fact]
+	public void ASwapPutsEachPlayerInTheOthersPlace()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		int catcher = Team.rosterData.Catcher, first = Team.rosterData.FirstBase;
+		game.Command("press ShellManager.TeamBatterPressed");
+		game.Command("press TeamRosterItem.SwapAction 1");
+		game.Command("press SwapPlayerItem.PickAction 1");
+		Assert.Equal(first, Team.rosterData.Catcher);
+		Assert.Equal(catcher, Team.rosterData.FirstBase);
+	}
+
+	[Fact]
+	public void TheDailyBonusIsGivenOnceADay()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		game.Command("press ShellManager.ShowDialogDailyBonus");
+		game.Command("press DialogDailyBonus.ClaimAction");
+		Assert.Equal(GlobeData.dailyBonusNum[0][0], Team.money);
+		game.Command("press ShellManager.ShowDialogDailyBonus");
+		game.Command("press DialogDailyBonus.ClaimAction");
+		Assert.Equal(GlobeData.dailyBonusNum[0][0], Team.money);
+		Assert.Contains("COME BACK TOMORROW!", game.Command("show"));
+	}
+
+	[Fact]
+	public void TheCupFeeIsRefusedWithTooLittleMoney()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		Team.money = AppManager.instance.StorageManager.TournamentDataList.GetEntryFeeNum(Team.cupDiffNum) - 1;
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.CupAction");
+		Assert.Contains("Not enough money!", game.Command("show"));
+		Assert.Null(Team.cupData);
+		Assert.Same(ShellManager.instance.kickMenu, ShellManager.instance.activeMenu);
+	}
+}
