@@ -63,6 +63,10 @@ public class Game
 		int dot = target.LastIndexOf('.');
 		Type type = FindType(target.Substring(0, dot));
 		string methodName = target.Substring(dot + 1);
+		if (type == typeof(Platform) && methodName.StartsWith("OnPurchase"))
+		{
+			throw new InvalidOperationException("only the store calls " + methodName + ", after a payment");
+		}
 		MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == methodName && arg != null && m.GetParameters().Length == 1)
 			?? type.GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == 0);
 		List<GameObject> objects = Engine.Objects.Where(go => go.active && go.GetComponent(type) != null).ToList();

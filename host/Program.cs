@@ -7,6 +7,12 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
+		// A fixed seed makes a run repeat itself exactly, for the README's examples.
+		string seed = Environment.GetEnvironmentVariable("PROGRAM_SEED");
+		if (seed != null)
+		{
+			UnityEngine.Random.seed = int.Parse(seed);
+		}
 		Game game = new Game();
 		game.Start();
 		string line;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The match's score display: inning, score and count, redrawn every frame from the active game.
+/// The match's score display: inning, score, count and runners, redrawn every frame from the active game.
 /// </summary>
 public class ScoreBoard : MonoBehaviour
 {
@@ -17,6 +17,8 @@ public class ScoreBoard : MonoBehaviour
 
 	public UILabel outs;
 
+	public UILabel bases;
+
 	void Update()
 	{
 		GameData game = AppManager.instance.ActiveGame;
@@ -27,5 +29,6 @@ public class ScoreBoard : MonoBehaviour
 		balls.text = "BALLS " + board.Balls;
 		strikes.text = "STRIKES " + board.Strikes;
 		outs.text = "OUTS " + board.Outs;
+		bases.text = "ON BASE" + (game.ManOnBase(1) ? " 1ST" : "") + (game.ManOnBase(2) ? " 2ND" : "") + (game.ManOnBase(3) ? " 3RD" : "");
 	}
 }

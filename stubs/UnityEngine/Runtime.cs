@@ -38,7 +38,10 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static readonly System.Random rng = new System.Random();
+		static System.Random rng = new System.Random();
+
+		// Starts the sequence anew, as Unity 4's Random.seed does.
+		public static int seed { set { rng = new System.Random(value); } }
 
 		// max excluded
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
