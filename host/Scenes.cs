@@ -180,6 +180,8 @@ public static partial class Scenes
 		GameObject panel = Child(go.transform, "panel");
 		T dialog = go.AddComponent<T>();
 		dialog.controller = Panel(panel);
+		// A dialog is shown once and destroyed on close: its bring-in leaves alone what Setup hid.
+		dialog.controller.modifyActiveStateOfTweeners = false;
 		Add<UILabel>(panel.transform, "title").text = name;
 		Fill(dialog, panel.transform);
 		return go;
