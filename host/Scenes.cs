@@ -22,6 +22,9 @@ public static partial class Scenes
 			case "main":
 				Match();
 				break;
+			case "challenge":
+				Challenge();
+				break;
 			default:
 				throw new NotImplementedException("later issue: the " + name + " scene");
 		}

@@ -290,7 +290,7 @@ public class BaseballSim : MonoInstance<BaseballSim>
 		Vector3 toMound = ball.Trajectory[0] - bat.position;
 		toMound.y = 0f;
 		toMound = toMound.normalized;
-		bool bunt = GameplayManager.Instance.IsBunting;
+		bool bunt = GameplayManager.Instance != null && GameplayManager.Instance.IsBunting;
 		float window = bunt ? BuntWindow : SwingWindow;
 		float early = Along(ball.GetPosAfterTime(global::Batter.SwingTime) - bat.position, toMound);
 		if (Math.Abs(early) > window)
@@ -334,7 +334,7 @@ public class BaseballSim : MonoInstance<BaseballSim>
 		int stuff = GetModifiedStuffRatingDueToCurrentPitcherFatigue(pitcher.StuffRating);
 		float off = (float)Math.Sqrt((x - 2f) * (x - 2f) + (y - 2f) * (y - 2f));
 		float contact = 0.85f + (batter.HittingRating - stuff) / 250f + pitches.GetStrikeContact(pitch) + fEdge * 0.5f - off * 0.12f;
-		if (GameplayManager.Instance.IsBunting)
+		if (GameplayManager.Instance != null && GameplayManager.Instance.IsBunting)
 		{
 			contact += 0.1f;
 		}
@@ -657,10 +657,14 @@ public class BaseballSim : MonoInstance<BaseballSim>
 
 	/// <summary>
 	/// The rating as it is while the pitcher has half his vitality or more, then falling to floor
-	/// times it at none left.
+	/// times it at none left. With no game (the batting challenge) he is fresh.
 	/// </summary>
 	private int Tired(int rating, float floor)
 	{
+		if (AppManager.instance.ActiveGame == null)
+		{
+			return rating;
+		}
 		TeamData team = AppManager.instance.ActiveGame.PitchingTeam;
 		float left = Mathf.Clamp(team.CurrentPitcherVitality / (float)AppManager.instance.GetVitality(team.Pitcher), 0f, 1f);
 		if (left >= 0.5f)

@@ -8,6 +8,8 @@ public enum FlurryType
 	CupResult,
 	CupStart,
 	Finished,
+	FirstBatterChallengeFinish,
+	FirstBatterChallengeStart,
 	FirstCupGameFinish,
 	FirstCupGameStart,
 	FirstQuickGameFinish,

@@ -53,7 +53,7 @@ public class Pitcher : Player
 
 		int control = BaseballSim.instance.GetModifiedControlRatingDueToCurrentPitcherFatigue(Data.ControlRating);
 		float strike = 0.45f + control / 250f + 0.15f * Mathf.Clamp(1f - inningsPlayed / 27f, 0f, 1f);
-		if (AppManager.instance.ActiveGame.Scoreboard.Balls == 3)
+		if (AppManager.instance.ActiveGame != null && AppManager.instance.ActiveGame.Scoreboard.Balls == 3)
 		{
 			strike += 0.15f;
 		}
