@@ -88,7 +88,7 @@ public class KickMenu : ShellMenu
         }
         else
         {
-            lockSeason.SetActiveRecursively(false);
+            lockSeason.SetActiveRecursively(true);
         }
 
         if (AppManager.instance.StoreManager.myTeamData.unlockCup)
@@ -97,7 +97,7 @@ public class KickMenu : ShellMenu
         }
         else
         {
-            lockCup.SetActiveRecursively(false);
+            lockCup.SetActiveRecursively(true);
         }
 
         if (AppManager.instance.StoreManager.myTeamData.unlockBatterChallenge)
@@ -106,7 +106,7 @@ public class KickMenu : ShellMenu
         }
         else
         {
-            lockBatter.SetActiveRecursively(false);
+            lockBatter.SetActiveRecursively(true);
         }
 
         UpdateTutorials();
