@@ -26,7 +26,7 @@ public static partial class Scenes
 				Challenge();
 				break;
 			default:
-				throw new NotImplementedException("later issue: the " + name + " scene");
+				throw new ArgumentException("no scene " + name);
 		}
 	}
 
