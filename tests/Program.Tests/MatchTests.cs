@@ -26,10 +26,12 @@ public class MatchTests : IDisposable
 
 	/// <summary>
 	/// A one-inning quick game, by a team that has played before unless tutorial, up to the first
-	/// pitch's windup.
+	/// pitch's windup. The random numbers are fixed, so the rare wild pitch or hit by a pitch comes
+	/// in the same place each run.
 	/// </summary>
 	static Game Start(bool tutorial)
 	{
+		UnityEngine.Random.seed = 1;
 		Game game = StartTests.Run(StartTests.NewSave());
 		AppManager.instance.StoreManager.myTeamData.tutorialsData.firstPlay = !tutorial;
 		game.Command("press ShellManager.KickPressed");
