@@ -1,5 +1,6 @@
 /// <summary>
-/// The final score; showing it stores the result. Its button returns to the menu.
+/// The final score; showing it stores the result, with the game's reward (coins by innings, win and
+/// difficulty, or now and then a pack). Its button returns to the menu.
 /// </summary>
 public class EndOfGameState : FSMState
 {
@@ -10,6 +11,7 @@ public class EndOfGameState : FSMState
 
 	public override void DoBeforeEntering()
 	{
+		AppManager.instance.StorageManager.GetReward(AppManager.instance.GetGameReward(AppManager.instance.ActiveGame.IsPlayerWin()));
 		GameplayManager.Instance.ShowEndOfGame();
 	}
 }

@@ -169,12 +169,14 @@ public class MatchTests : IDisposable
 		Game game = Start(false);
 		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
 		int played = team.statsData.quickGame[0];
+		int money = team.money;
 		Board.Outs = 2;
 		Board.HomeTeamScore = 1;
 		ForcedHit(game, BaseballSim.EHitResult.Popout);
 		Until(() => game.Command("show").Contains("[dialogEndOfGame(Clone)]"), 15);
 		Assert.Contains("You Lost!", game.Command("show"));
 		Assert.Equal(played + 1, team.statsData.quickGame[0]);
+		Assert.True(team.money > money);
 		Assert.Null(AppManager.instance.StoreManager.gameDataList.GetByID("QuickGame"));
 		game.Command("press DialogEndOfGame.OKAction");
 		Assert.Equal("menu", Application.loadedLevelName);
