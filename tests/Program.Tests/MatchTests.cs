@@ -5,15 +5,8 @@ using Xunit;
 /// <summary>
 /// The match, started from the ready menu and played through the host as a person would.
 /// </summary>
-public class MatchTests : IDisposable
+public class MatchTests
 {
-	public void Dispose()
-	{
-		BackKeyManager.Instance.PopAllFromStack();
-		GlobeData.nextScene = 0;
-		Time.timeScale = 1;
-	}
-
 	static GameData Match
 	{
 		get { return AppManager.instance.ActiveGame; }

@@ -6,18 +6,8 @@ using Xunit;
 /// <summary>
 /// The menu scene's jobs, pressed as a person would through the host.
 /// </summary>
-public class MenuTests : IDisposable
+public class MenuTests
 {
-	/// <summary>
-	/// Statics live on between tests, as they would not after a restart: the back key's stack of
-	/// dialogs and the next scene.
-	/// </summary>
-	public void Dispose()
-	{
-		BackKeyManager.Instance.PopAllFromStack();
-		GlobeData.nextScene = 0;
-	}
-
 	static MyTeamData Team
 	{
 		get { return AppManager.instance.StoreManager.myTeamData; }

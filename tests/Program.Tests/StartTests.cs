@@ -10,9 +10,18 @@ using Xunit;
 /// </summary>
 public class StartTests
 {
-	/// <summary>Starts the game on the saved game in prefs, as the start command does.</summary>
+	/// <summary>
+	/// Starts the game on the saved game in prefs, as the start command does. The statics that a
+	/// restart would clear and the last test may have left go first: the back key's stack of
+	/// dialogs and the next scene.
+	/// </summary>
 	public static Game Run(string prefs)
 	{
+		if (BackKeyManager.Instance != null)
+		{
+			BackKeyManager.Instance.PopAllFromStack();
+		}
+		GlobeData.nextScene = 0;
 		PlayerPrefs.FilePath = prefs;
 		Game game = new Game();
 		game.Start();
