@@ -63,16 +63,7 @@ public class DialogBatterInfo : UIDialog
 		stealAction = steal;
 		changeAction = change;
 		hitAction = hit;
-		string text = string.Empty;
-		for (int i = 0; i < pitcher.PitchTypes.Length; i++)
-		{
-			if (i != 0)
-			{
-				text += ',';
-			}
-			text += TrajectoryManager.pitchData[(int)pitcher.PitchTypes[i]].name;
-		}
-		pitchType.text = text;
+		pitchType.text = string.Join(",", Array.ConvertAll(pitcher.PitchTypes, t => TrajectoryManager.pitchData[(int)t].name));
 		pitcherName.text = pitcher.PlayerName;
 		pitcherVit.text = "VIT " + team.GetPitcherVitality() + "/" + pitcher.Vitality;
 		arm.text = "ARM " + pitcher.ArmRating;
