@@ -63,6 +63,10 @@ public static partial class Scenes
 		ui.popupsRoot = Child(root, "Popups").transform;
 		ui.dialogBatterInfo = Dialog<DialogBatterInfo>("dialogBatterInfo");
 		ui.dialogPitcherInfo = Dialog<DialogPitcherInfo>("dialogPitcherInfo");
+		// The drink's price and owned count are inside its button.
+		DialogPitcherInfo pitcherInfo = ui.dialogPitcherInfo.GetComponent<DialogPitcherInfo>();
+		pitcherInfo.eneryGem.transform.parent = pitcherInfo.ButtonEnery.transform;
+		pitcherInfo.eneryOwn.transform.parent = pitcherInfo.ButtonEnery.transform;
 		ui.dialogChange = Dialog<DialogChange>("dialogChange");
 		ui.dialogEndOfInning = Dialog<DialogEndOfInning>("dialogEndOfInning");
 		ui.dialogEndOfGame = Dialog<DialogEndOfGame>("dialogEndOfGame");

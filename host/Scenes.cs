@@ -86,6 +86,7 @@ public static partial class Scenes
 		shell.mainMenu = Menu<MainMenu>(root, "mainMenu", true);
 		shell.levelUpMenu = Menu<LevelUpMenu>(root, "levelUpMenu", true);
 		shell.rewardMenu = Menu<RewardMenu>(root, "rewardMenu", true);
+		((RewardMenu)shell.rewardMenu).bat.AddComponent<UITexture>();
 		shell.resultMenu = shell.rewardMenu;
 		shell.newSeasonMenu = Menu<NewSeasonMenu>(root, "newSeasonMenu", true);
 		shell.kickMenu = Menu<KickMenu>(root, "kickMenu", true);
@@ -125,6 +126,14 @@ public static partial class Scenes
 		shell.dialogNewSeason = Dialog<DialogNewSeason>("dialogNewSeason");
 		shell.dialogSetting = Dialog<DialogSetting>("dialogSetting");
 		shell.dialogField = Dialog<DialogField>("dialogField");
+		// The collect panel holds the stadium's level, gems and pictures, which hide with it.
+		DialogField field = shell.dialogField.GetComponent<DialogField>();
+		foreach (Component part in new Component[] { field.labelLevel, field.labelLevelUp, field.labelCollectNum, field.labelCollect,
+			field.todayLabel.transform, field.levelUpObj.transform, field.collectedObj.transform, field.buttonCollectObj.transform,
+			field.field1.transform, field.field2.transform })
+		{
+			part.transform.parent = field.collectObj.transform;
+		}
 		shell.dialogGetLevelUp = Dialog<DialogGetLevelUp>("dialogGetLevelUp");
 		shell.dialogSwapPlayer = Dialog<DialogSwapPlayer>("dialogSwapPlayer");
 		shell.dialogGetPlayer = Dialog<DialogGetPlayer>("dialogGetPlayer");
@@ -247,7 +256,8 @@ public static partial class Scenes
 		{ "titlePrefab", typeof(TeamRosterSectionTitleItem) }, { "titilePrefab", typeof(TeamRosterSectionTitleItem) },
 		{ "rosterPrefab", typeof(TeamRosterItem) }, { "boostsPrefab", typeof(StoreBoostsItem) },
 		{ "draftPrefab", typeof(DraftItem) }, { "tradePrefab", typeof(TradeItem) }, { "playerPrefab", typeof(FreePlayerItem) },
-		{ "taskItem", typeof(TaskItem) }, { "swapPrefab", typeof(SwapPlayerItem) } };
+		{ "taskItem", typeof(TaskItem) }, { "swapPrefab", typeof(SwapPlayerItem) },
+		{ "fieldItem", typeof(FieldItem) } };
 
 	/// <summary>Widget array lengths by Type.field or field, where the code needs a count (ten stars
 	/// for ratings of 1 to 10); others get DefaultLength.</summary>

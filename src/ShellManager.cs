@@ -1355,14 +1355,15 @@ public class ShellManager : MonoBehaviour
 
 	public void UpdateMenusAfterPlayerBought()
 	{
+		// Each screen's active state is captured before Refresh and set back afterwards, so it
+		// keeps the visibility it had.
+		var active = teamBatterMenu.Controller.gameObject.active;
 		teamBatterMenu.Refresh();
-		teamBatterMenu.Controller.gameObject.SetActiveRecursively(false);
+		teamBatterMenu.Controller.gameObject.SetActiveRecursively(active);
+		active = teamPitcherMenu.Controller.gameObject.active;
 		teamPitcherMenu.Refresh();
-		teamPitcherMenu.Controller.gameObject.SetActiveRecursively(false);
-		// The free-agents screen's active state is captured before Refresh and set back
-		// afterwards, so it keeps the visibility it had. The team screens are always left
-		// inactive.
-		var active = storeFreeAgentsMenu.Controller.gameObject.active;
+		teamPitcherMenu.Controller.gameObject.SetActiveRecursively(active);
+		active = storeFreeAgentsMenu.Controller.gameObject.active;
 		storeFreeAgentsMenu.Refresh();
 		storeFreeAgentsMenu.Controller.gameObject.SetActiveRecursively(active);
 		mainMenu.Refresh();

@@ -146,4 +146,18 @@ public class MenuTests
 		Assert.Null(Team.cupData);
 		Assert.Same(ShellManager.instance.kickMenu, ShellManager.instance.activeMenu);
 	}
+
+	[Fact]
+	public void ATradeFromTheTeamScreenKeepsTheScreenWithoutTheInactivePlayers()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		Team.inactiveBatter.AddRange(new int[] { 1046, 1047, 1048, 1049 });
+		game.Command("press ShellManager.TeamBatterPressed");
+		game.Command("press DialogRequest.YesAction");
+		Assert.Empty(Team.inactiveBatter);
+		Assert.Equal(1, Team.draftNum[3]);
+		string shown = game.Command("show");
+		Assert.Contains("[teamBatterMenu]", shown);
+		Assert.DoesNotContain(AppManager.instance.StorageManager.GetPlayerByID(1046).PlayerName, shown);
+	}
 }
