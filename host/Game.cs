@@ -11,8 +11,9 @@ using UnityEngine;
 /// </summary>
 public class Game
 {
-	/// <summary>Game time run after a press or a back key, so tweens finish and the next tap passes the click delay.</summary>
-	public float settleSeconds = 1.0f;
+	/// <summary>Game time run after a press or a back key, so tweens finish and the next tap passes the
+	/// click delay (1 s): a little longer than the delay, so no press is dropped.</summary>
+	public float settleSeconds = 1.1f;
 
 	public void Start()
 	{

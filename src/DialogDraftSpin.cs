@@ -15,6 +15,7 @@ public class DialogDraftSpin : UIDialog
 	/// </summary>
 	public void Set(int id)
 	{
+		MonoInstance<TutorialsManager>.instance.SetHandFalse();
 		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
 		team.draftNum[id]--;
 		playerData = AppManager.instance.StorageManager.GetPlayerByID(AppManager.instance.StorageManager.GetDraftPlayer(id));

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
@@ -21,6 +22,11 @@ public class MyLevelDataAndDailyTask
 	public RewardData[] rewardDailyTask = { new RewardData { type = 3, num = 100 }, new RewardData { type = 3, num = 100 }, new RewardData { type = 2, num = 2 } };
 
 	/// <summary>
+	/// The day the daily tasks were drawn, as the ticks of its start.
+	/// </summary>
+	public long dailyTaskDay;
+
+	/// <summary>
 	/// Behaviour counts of the current game by behaviour code, for BehaviorGame tasks.
 	/// </summary>
 	[XmlIgnore]
@@ -29,6 +35,36 @@ public class MyLevelDataAndDailyTask
 	public int GetNumDailyTask(int slot)
 	{
 		return numDailyTask[slot];
+	}
+
+	/// <summary>
+	/// On a later day than they were drawn, draws other rows of the daily task table for the slots,
+	/// each with its progress and flags cleared and a reward from its row's reward pack. True when
+	/// it drew.
+	/// </summary>
+	public bool UpdateDailyTask()
+	{
+		if (DateTime.Today.Ticks <= dailyTaskDay)
+		{
+			return false;
+		}
+		dailyTaskDay = DateTime.Today.Ticks;
+		StorageManager storage = AppManager.instance.StorageManager;
+		List<int> rows = new List<int>();
+		for (int i = 0; i < storage.DailyTaskDataList.DailyTaskData.Length; i++)
+		{
+			rows.Add(i);
+		}
+		for (int i = 0; i < dailyTaskID.Length; i++)
+		{
+			dailyTaskID[i] = rows[UnityEngine.Random.Range(0, rows.Count)];
+			rows.Remove(dailyTaskID[i]);
+			numDailyTask[i] = 0;
+			flagDailyTask[i] = false;
+			flagCollect[i] = false;
+			rewardDailyTask[i] = storage.RewardsPackDataList.GetReward(int.Parse(storage.DailyTaskDataList.DailyTaskData[dailyTaskID[i]].RewardPackId));
+		}
+		return true;
 	}
 
 	/// <summary>

@@ -172,13 +172,9 @@ public class MySeasonData
     }
     public int GetTeamNum(int num)
     {
-        // Away games are stored as id + 18. This strips the offset in the stored schedule itself
-        // before mapping the slot through hashNum.
-        if (schedule[num - 1] >= 18)
-        {
-            schedule[num - 1] -= 18;
-        }
-        return hashNum[schedule[num - 1]];
+        // Away games are stored as id + 18. The offset is left out, not stripped from the stored
+        // schedule, before mapping the slot through hashNum.
+        return hashNum[schedule[num - 1] % 18];
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ public class ReadyMenu : ShellMenu
 
 	/// <summary>
 	/// Quick games draw an opponent of the quick difficulty, season games take the scheduled one
-	/// (home or away as the schedule says; asked before GetRosterData, which clears the away mark),
+	/// (home or away as the schedule says),
 	/// cup games the round's.
 	/// </summary>
 	public override void OnEnter()
@@ -109,16 +109,18 @@ public class ReadyMenu : ShellMenu
 	}
 
 	/// <summary>
-	/// Simulates the match, stores its result, grants the game reward and uses the boost; the
-	/// end-of-game dialog's OK goes on as after a played match.
+	/// Simulates the match, stores its result, grants the game reward (reckoned before the result
+	/// moves the difficulty, as a played game's) and uses the boost; the end-of-game dialog's OK
+	/// goes on as after a played match.
 	/// </summary>
 	private void AutoGame()
 	{
 		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
 		int sc1, sc2;
 		bool win = AppManager.instance.AutoGame(team.rosterData, opponent, out sc1, out sc2);
+		RewardData reward = AppManager.instance.GetGameReward(win);
 		AppManager.instance.StoreMatchupGameResult(ShellManager.instance.gameMatchType, win, true, sc1, sc2);
-		AppManager.instance.StorageManager.GetReward(AppManager.instance.GetGameReward(win));
+		AppManager.instance.StorageManager.GetReward(reward);
 		team.autoPlayNum--;
 		AppManager.instance.StoreManager.Save();
 		ShellManager.instance.topMenu.Refresh();

@@ -29,7 +29,7 @@ public class RewardMenu : ShellMenu
 					}
 				} else if (mrd.type == 2) {
 					if (AppManager.instance.StoreManager.myTeamData.cupData != null) {
-						AppManager.instance.StoreManager.myTeamData.SetCupReslut (true);
+						AppManager.instance.StoreManager.myTeamData.SetCupReslut (mrd.rank == 5);
 						// Same inversion with a base of 5, so rank 1 logs 4.
 						Platform.FlurryLogEvent (Flurry.Cup, FlurryType.CupResult, 5 - mrd.rank);
 						AppManager.instance.StoreManager.myTeamData.cupData = null;

@@ -95,6 +95,10 @@ public class ShellManager : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+		if (AppManager.instance.StoreManager.myTeamData.levelDataAndDailyTask.UpdateDailyTask())
+		{
+			AppManager.instance.StoreManager.Save();
+		}
 		Init();
 		if (GlobeData.isFirst == false)
 		{

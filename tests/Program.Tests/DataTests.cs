@@ -31,7 +31,12 @@ public class DataTests
 		for (int id = 1; id <= 3; id++)
 		{
 			Assert.True(data.SuppliesDataList.GetPrice1(id) > 0);
-			Assert.NotNull(data.DailyTaskDataList.GetDailyTask(id - 1));
+		}
+		for (int id = 0; id < data.DailyTaskDataList.DailyTaskData.Length; id++)
+		{
+			Assert.NotNull(data.DailyTaskDataList.GetDailyTask(id));
+			Assert.True(data.DailyTaskDataList.GetTotalNumofTask(id) > 0);
+			Assert.NotNull(data.RewardsPackDataList.GetReward(int.Parse(data.DailyTaskDataList.DailyTaskData[id].RewardPackId)));
 		}
 		foreach (EPitchType pitch in System.Enum.GetValues(typeof(EPitchType)))
 		{

@@ -160,4 +160,93 @@ public class MenuTests
 		Assert.Contains("[teamBatterMenu]", shown);
 		Assert.DoesNotContain(AppManager.instance.StorageManager.GetPlayerByID(1046).PlayerName, shown);
 	}
+
+	[Fact]
+	public void DailyTasksCollectedYesterdayAreDrawnAnewAtZeroAndPayTheirReward()
+	{
+		string prefs = StartTests.NewSave();
+		StartTests.Run(prefs);
+		MyLevelDataAndDailyTask data = Team.levelDataAndDailyTask;
+		data.dailyTaskDay = DateTime.Today.AddDays(-1).Ticks;
+		data.numDailyTask = new int[] { 1, 1, 1 };
+		data.flagDailyTask = new bool[] { true, true, true };
+		data.flagCollect = new bool[] { true, true, true };
+		AppManager.instance.StoreManager.Save();
+
+		UnityEngine.Random.seed = 1;
+		Game game = StartTests.Run(prefs);
+		data = Team.levelDataAndDailyTask;
+		DailyTaskDataList table = AppManager.instance.StorageManager.DailyTaskDataList;
+		game.Command("press ShellManager.ShowDialogDailyTask");
+		string shown = game.Command("show");
+		for (int i = 0; i < 3; i++)
+		{
+			Assert.False(data.flagDailyTask[i] || data.flagCollect[i]);
+			Assert.Contains(table.GetName(data.dailyTaskID[i]) + "\n  " + table.GetInfo(data.dailyTaskID[i])
+				+ "\n  0/" + table.GetTotalNumofTask(data.dailyTaskID[i]), shown);
+		}
+		// The draw goes on only on a later day, and each reward comes from its row's pack.
+		Assert.Equal(DateTime.Today.Ticks, data.dailyTaskDay);
+		int slot = Array.FindIndex(data.rewardDailyTask, reward => reward.type == 3);
+		Assert.Contains("X" + data.rewardDailyTask[slot].num, shown);
+		int pack = int.Parse(table.DailyTaskData[data.dailyTaskID[slot]].RewardPackId);
+		Assert.Contains(data.rewardDailyTask[slot].num, AppManager.instance.StorageManager.RewardsPackDataList.RewardsPackData[pack - 1].itemNum);
+
+		data.flagDailyTask[slot] = true;
+		game.Command("press TaskItem.CollectAction " + (slot + 1));
+		Assert.Equal(data.rewardDailyTask[slot].num, Team.money);
+		Assert.True(data.flagCollect[slot]);
+	}
+
+	/// <summary>
+	/// An auto-played cup game; the random numbers are fixed, so it ends as asked.
+	/// </summary>
+	static void AutoPlayCupGame(Game game, int seed)
+	{
+		game.Command("press ShellManager.CupGameReadyPressed");
+		UnityEngine.Random.seed = seed;
+		game.Command("press ReadyMenu.AutoAction");
+		game.Command("wait 1");
+		game.Command("press DialogEndOfGame.OKAction");
+	}
+
+	[Fact]
+	public void ALostCupLeavesTheDifficultyAndATitleStillCounts()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		Team.cupDiffNum = 2;
+		Team.cupContinuousNum = 1;
+		Team.autoPlayNum = 2;
+		Team.money = 100000;
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.CupAction");
+		AutoPlayCupGame(game, 1);
+		Assert.Equal(1, Team.matchResult.rank);
+		game.Command("press RewardMenu.ContinueAction");
+		Assert.Null(Team.cupData);
+		Assert.Equal(2, Team.cupDiffNum);
+
+		game.Command("press KickMenu.CupAction");
+		Team.cupData.roundNum = 3;
+		AutoPlayCupGame(game, 12);
+		Assert.Equal(5, Team.matchResult.rank);
+		game.Command("press RewardMenu.ContinueAction");
+		Assert.Equal(1, Team.cupContinuousNum);
+	}
+
+	[Fact]
+	public void ASeasonAwayGameHasTheUserAsVisitorsWhenShownAndPlayed()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		game.Command("press ShellManager.NewSeasonPressed");
+		// With these random numbers the season opens away; the season screen shows that game.
+		UnityEngine.Random.seed = 1;
+		game.Command("press NewSeasonMenu.LongSeason");
+		Assert.False(Team.seasonData.IsHomeTeam());
+		game.Command("press ShellManager.SeasonGameReadyPressed");
+		Assert.Contains("VISITORS: My Team", game.Command("show"));
+		game.Command("press ReadyMenu.StartAction");
+		Assert.Equal("main", Application.loadedLevelName);
+		Assert.Equal(GlobeData.UserName, AppManager.instance.ActiveGame.VisitingTeam.UserName);
+	}
 }
