@@ -1,6 +1,6 @@
 /// <summary>
-/// Before each pitch: clears what the last pitch left, puts the players back, and, at the start
-/// of a half inning, takes the user's part (batting when his side is up). Then the batter's or the
+/// Before each pitch: clears what the last pitch left, puts the players back, and, from the half
+/// inning, takes the user's part (batting when his side is up). Then the batter's or the
 /// pitcher's options, when there are any, or straight to the pitch.
 /// </summary>
 public class PrePitchState : FSMState
@@ -14,11 +14,8 @@ public class PrePitchState : FSMState
 	{
 		GameplayManager gameplay = GameplayManager.Instance;
 		GameData game = AppManager.instance.ActiveGame;
-		if (game.PlayStyle == EPlayStyle.InningOfStart)
-		{
-			bool visitorsBat = game.Scoreboard.InningHalf == EInningHalf.Top;
-			gameplay.gameStyle = visitorsBat == game.IsCurrentUserVisitingTeam() ? EGameStyle.HitBall : EGameStyle.ThrowBall;
-		}
+		bool visitorsBat = game.Scoreboard.InningHalf == EInningHalf.Top;
+		gameplay.gameStyle = visitorsBat == game.IsCurrentUserVisitingTeam() ? EGameStyle.HitBall : EGameStyle.ThrowBall;
 		gameplay.didSwing = false;
 		gameplay.didHit = false;
 		gameplay.isEarly = false;

@@ -157,6 +157,22 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void AGameLeftWhileTheUserPitchesResumesWithTheUserPitching()
+	{
+		Game game = Start(false);
+		// Midway through the bottom of the 1st, where the user's visiting team pitches.
+		Board.InningHalf = EInningHalf.Bottom;
+		Match.PlayStyle = EPlayStyle.Nothing;
+		game.Command("back");
+		game.Command("press DialogPause.HomeAction");
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.QuickGameAction");
+		game.Command("press GameplayManager.EndBeginOfGame");
+		Assert.Equal(EInningHalf.Bottom, Board.InningHalf);
+		Assert.Contains("CHOOSE PITCH AND TARGET", game.Command("show"));
+	}
+
+	[Fact]
 	public void TheLastOutEndsTheGameStoresTheResultAndReturnsToTheMenu()
 	{
 		Game game = Start(false);
