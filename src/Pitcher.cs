@@ -60,7 +60,7 @@ public class Pitcher : Player
 		if (Random.Range(0f, 1f) < strike)
 		{
 			fHorizontalTarget = Random.Range(0.6f, 3.4f);
-			fVerticalTarget = Random.Range(0.6f, 3.4f);
+			fVerticalTarget = Random.Range(0.6f, 3.0f);
 			return;
 		}
 		float off = Random.Range(0f, 1f) < 0.5f ? Random.Range(0f, 0.4f) : Random.Range(3.6f, 4f);
@@ -154,10 +154,10 @@ public class Pitcher : Player
 	}
 
 	/// <summary>
-	/// Both targets inside 0.5..3.5 on the 0..4 grid.
+	/// Horizontal inside 0.5..3.5 and vertical inside 0.5..3.0 (above it the batter backs away).
 	/// </summary>
 	public bool IsStrike()
 	{
-		return fHorizontalTarget >= 0.5f && fHorizontalTarget <= 3.5f && fVerticalTarget >= 0.5f && fVerticalTarget <= 3.5f;
+		return fHorizontalTarget >= 0.5f && fHorizontalTarget <= 3.5f && fVerticalTarget >= 0.5f && fVerticalTarget <= 3.0f;
 	}
 }

@@ -173,6 +173,19 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void AComputerStrikeAtTheTopOfTheZoneCanBeSwungAt()
+	{
+		Game game = Start(false);
+		// The second pitch is then a strike at the top of the zone.
+		UnityEngine.Random.seed = 2;
+		Until(() => Match.HomeTeam.pitchesNum == 2 && Pitched()
+			&& FieldingManager.instance.Ball.GetRemainingTimeToLanding() <= 0.1f, 10);
+		Assert.True(FieldingManager.instance.Pitcher.IsStrike());
+		game.Command("tap GameplayManager.Hit");
+		Assert.True(GameplayManager.Instance.didSwing);
+	}
+
+	[Fact]
 	public void TheLastOutEndsTheGameStoresTheResultAndReturnsToTheMenu()
 	{
 		Game game = Start(false);
