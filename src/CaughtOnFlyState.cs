@@ -1,6 +1,6 @@
 /// <summary>
-/// A fly ball caught: with fewer than three outs and a runner on second or third, the user is
-/// asked whether he tags up; otherwise the play ends.
+/// A fly ball caught: with the user's side at bat, fewer than three outs and a runner on second or
+/// third, the user is asked whether he tags up; otherwise the play ends.
 /// </summary>
 public class CaughtOnFlyState : FSMState
 {
@@ -13,7 +13,8 @@ public class CaughtOnFlyState : FSMState
 	{
 		ProcessFinishState.WritePlay();
 		GameData game = AppManager.instance.ActiveGame;
-		if (game.Scoreboard.Outs < 3 && (game.ManOnBase(2) || game.ManOnBase(3)))
+		if (GameplayManager.Instance.gameStyle == EGameStyle.HitBall
+			&& game.Scoreboard.Outs < 3 && (game.ManOnBase(2) || game.ManOnBase(3)))
 		{
 			GameplayManager.Instance.ShowGoExtraBase();
 		}

@@ -1,6 +1,6 @@
 /// <summary>
-/// A ball fielded in the outfield. On a single or a double with a runner who may take one more
-/// base, the user is asked whether he goes; otherwise the play ends after the throw in.
+/// A ball fielded in the outfield. On the user's single or double with a runner who may take one
+/// more base, the user is asked whether he goes; otherwise the play ends after the throw in.
 /// </summary>
 public class HitOutfieldState : FSMState
 {
@@ -14,8 +14,9 @@ public class HitOutfieldState : FSMState
 		ProcessFinishState.WritePlay();
 		GameData game = AppManager.instance.ActiveGame;
 		BaseballSim.EHitResult result = MonoInstance<BaseballSim>.instance.hitResult;
-		if ((result == BaseballSim.EHitResult.Double && game.ManOnBase(3))
-			|| (result == BaseballSim.EHitResult.Single && (game.ManOnBase(2) || game.ManOnBase(3))))
+		if (GameplayManager.Instance.gameStyle == EGameStyle.HitBall
+			&& ((result == BaseballSim.EHitResult.Double && game.ManOnBase(3))
+			|| (result == BaseballSim.EHitResult.Single && (game.ManOnBase(2) || game.ManOnBase(3)))))
 		{
 			GameplayManager.Instance.ShowGoExtraBase();
 		}

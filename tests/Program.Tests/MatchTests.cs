@@ -186,6 +186,30 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void OnlyTheUserDecidesHisOwnRunnersExtraBase()
+	{
+		Game game = Start(false);
+		// The user's single with a runner on second offers the extra base.
+		Board.PlayerOnSecond = Match.VisitingTeam.BattingOrder[8];
+		ForcedHit(game, BaseballSim.EHitResult.Single);
+		Until(() => game.Command("show").Contains("[dialogGoExtraBase(Clone)]"), 15);
+		game.Command("press DialogGoExtraBase.StayAction");
+		game.Command("press DialogBatterInfo.HitAction");
+		Board.Outs = 2;
+		ForcedHit(game, BaseballSim.EHitResult.FlyOut);
+		Until(() => game.Command("show").Contains("[dialogEndOfInning(Clone)]"), 15);
+		game.Command("press DialogEndOfInning.PlayAction");
+		// The user pitches the bottom, and the computer's single ends the play.
+		Board.PlayerOnSecond = Match.HomeTeam.BattingOrder[8];
+		game.Command("press UIPlaying.ThrowAction");
+		game.Command("press UIPlaying.ThrowAction");
+		ForcedHit(game, BaseballSim.EHitResult.Single);
+		Until(() => Match.ManOnBase(1), 15);
+		Assert.DoesNotContain("[dialogGoExtraBase(Clone)]", game.Command("show"));
+		Until(() => BaseballSim.instance.hitResult == BaseballSim.EHitResult.None, 5);
+	}
+
+	[Fact]
 	public void TheLastOutEndsTheGameStoresTheResultAndReturnsToTheMenu()
 	{
 		Game game = Start(false);
