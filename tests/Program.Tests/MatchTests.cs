@@ -157,6 +157,59 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void AGameLeftWhileTheUserPitchesResumesWithTheUserPitching()
+	{
+		Game game = Start(false);
+		// Midway through the bottom of the 1st, where the user's visiting team pitches.
+		Board.InningHalf = EInningHalf.Bottom;
+		Match.PlayStyle = EPlayStyle.Nothing;
+		game.Command("back");
+		game.Command("press DialogPause.HomeAction");
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.QuickGameAction");
+		game.Command("press GameplayManager.EndBeginOfGame");
+		Assert.Equal(EInningHalf.Bottom, Board.InningHalf);
+		Assert.Contains("CHOOSE PITCH AND TARGET", game.Command("show"));
+	}
+
+	[Fact]
+	public void AComputerStrikeAtTheTopOfTheZoneCanBeSwungAt()
+	{
+		Game game = Start(false);
+		// The second pitch is then a strike at the top of the zone.
+		UnityEngine.Random.seed = 2;
+		Until(() => Match.HomeTeam.pitchesNum == 2 && Pitched()
+			&& FieldingManager.instance.Ball.GetRemainingTimeToLanding() <= 0.1f, 10);
+		Assert.True(FieldingManager.instance.Pitcher.IsStrike());
+		game.Command("tap GameplayManager.Hit");
+		Assert.True(GameplayManager.Instance.didSwing);
+	}
+
+	[Fact]
+	public void OnlyTheUserDecidesHisOwnRunnersExtraBase()
+	{
+		Game game = Start(false);
+		// The user's single with a runner on second offers the extra base.
+		Board.PlayerOnSecond = Match.VisitingTeam.BattingOrder[8];
+		ForcedHit(game, BaseballSim.EHitResult.Single);
+		Until(() => game.Command("show").Contains("[dialogGoExtraBase(Clone)]"), 15);
+		game.Command("press DialogGoExtraBase.StayAction");
+		game.Command("press DialogBatterInfo.HitAction");
+		Board.Outs = 2;
+		ForcedHit(game, BaseballSim.EHitResult.FlyOut);
+		Until(() => game.Command("show").Contains("[dialogEndOfInning(Clone)]"), 15);
+		game.Command("press DialogEndOfInning.PlayAction");
+		// The user pitches the bottom, and the computer's single ends the play.
+		Board.PlayerOnSecond = Match.HomeTeam.BattingOrder[8];
+		game.Command("press UIPlaying.ThrowAction");
+		game.Command("press UIPlaying.ThrowAction");
+		ForcedHit(game, BaseballSim.EHitResult.Single);
+		Until(() => Match.ManOnBase(1), 15);
+		Assert.DoesNotContain("[dialogGoExtraBase(Clone)]", game.Command("show"));
+		Until(() => BaseballSim.instance.hitResult == BaseballSim.EHitResult.None, 5);
+	}
+
+	[Fact]
 	public void TheLastOutEndsTheGameStoresTheResultAndReturnsToTheMenu()
 	{
 		Game game = Start(false);
