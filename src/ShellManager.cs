@@ -1361,15 +1361,12 @@ public class ShellManager : MonoBehaviour
 	{
 		// Each screen's active state is captured before Refresh and set back afterwards, so it
 		// keeps the visibility it had.
-		var active = teamBatterMenu.Controller.gameObject.active;
-		teamBatterMenu.Refresh();
-		teamBatterMenu.Controller.gameObject.SetActiveRecursively(active);
-		active = teamPitcherMenu.Controller.gameObject.active;
-		teamPitcherMenu.Refresh();
-		teamPitcherMenu.Controller.gameObject.SetActiveRecursively(active);
-		active = storeFreeAgentsMenu.Controller.gameObject.active;
-		storeFreeAgentsMenu.Refresh();
-		storeFreeAgentsMenu.Controller.gameObject.SetActiveRecursively(active);
+		foreach (ShellMenu menu in new ShellMenu[] { teamBatterMenu, teamPitcherMenu, storeFreeAgentsMenu })
+		{
+			var active = menu.Controller.gameObject.active;
+			menu.Refresh();
+			menu.Controller.gameObject.SetActiveRecursively(active);
+		}
 		mainMenu.Refresh();
 	}
 	
