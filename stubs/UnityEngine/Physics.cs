@@ -154,7 +154,8 @@ namespace UnityEngine
 		const float BounceThreshold = 2f;
 
 		// Pushes the sphere out of the other collider, drops its velocity into the surface (or
-		// bounces it back by the materials' mean bounciness) and slows the rest by their mean friction.
+		// bounces it back by the materials' mean bounciness) and slows the rest by their mean friction,
+		// no lower than the 5/7 of its sliding speed at which a gripping sphere rolls on.
 		static void Respond(Rigidbody rb, SphereCollider s, Collider other)
 		{
 			Vector3 n;
@@ -169,7 +170,7 @@ namespace UnityEngine
 			float friction = ((a == null ? 0.6f : a.dynamicFriction) + (b == null ? 0.6f : b.dynamicFriction)) / 2f;
 			Vector3 along = v + n * into;
 			float speed = along.magnitude;
-			float slowed = Math.Max(0f, speed - friction * into);
+			float slowed = Math.Max(speed * 5f / 7f, speed - friction * into);
 			along = speed > 0f ? along * (slowed / speed) : along;
 			rb.velocity = along + n * (into > BounceThreshold ? into * bounce : 0f);
 		}
