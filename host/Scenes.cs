@@ -126,14 +126,17 @@ public static partial class Scenes
 		shell.dialogNewSeason = Dialog<DialogNewSeason>("dialogNewSeason");
 		shell.dialogSetting = Dialog<DialogSetting>("dialogSetting");
 		shell.dialogField = Dialog<DialogField>("dialogField");
-		// The collect panel holds the stadium's level, gems and pictures, which hide with it.
+		// The collect panel holds the stadium's level, gems and pictures, which hide with it; the
+		// level-up price sits in the level-up panel, the amount to collect beside the collect button.
 		DialogField field = shell.dialogField.GetComponent<DialogField>();
-		foreach (Component part in new Component[] { field.labelLevel, field.labelLevelUp, field.labelCollectNum, field.labelCollect,
+		foreach (Component part in new Component[] { field.labelLevel, field.labelCollect,
 			field.todayLabel.transform, field.levelUpObj.transform, field.collectedObj.transform, field.buttonCollectObj.transform,
 			field.field1.transform, field.field2.transform })
 		{
 			part.transform.parent = field.collectObj.transform;
 		}
+		field.labelLevelUp.transform.parent = field.levelUpObj.transform;
+		field.labelCollectNum.transform.parent = field.buttonCollectObj.transform;
 		shell.dialogGetLevelUp = Dialog<DialogGetLevelUp>("dialogGetLevelUp");
 		shell.dialogSwapPlayer = Dialog<DialogSwapPlayer>("dialogSwapPlayer");
 		shell.dialogGetPlayer = Dialog<DialogGetPlayer>("dialogGetPlayer");
