@@ -490,7 +490,7 @@ public class AppManager : MonoBehaviour
         {
             if (ActiveGame.HomeTeam.UserName == GlobeData.UserName)
             {
-                if (ActiveGame.HittingTeam.UsedPitchers == null)
+                if (ActiveGame.HomeTeam.UsedPitchers == null)
                 {
                     return true;
                 }

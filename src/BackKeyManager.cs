@@ -338,7 +338,7 @@ public class BackKeyManager
     }
 
     /// <summary>
-    /// Halving search for the slot whose left neighbour is &lt;= depth and whose right neighbour is
+    /// Stepwise search for the slot whose left neighbour is &lt;= depth and whose right neighbour is
     /// &gt;= depth. This is reached only when depth is below the current top, so the stack is never
     /// empty here. Example: [1,3,5], insert 2: loc=1, 3&gt;2, 1&lt;=2, so it inserts at 1 and gives
     /// [1,2,3,5].
@@ -372,8 +372,8 @@ public class BackKeyManager
                     }
                     else
                     {
-                        // Moves halfway toward the end. Example: Count 8, loc 4 becomes 6.
-                        loc += (_instance._stack.Count - loc) / 2; // 큰쪽으로 타고 갈 것임
+                        // Moves one step toward the end: the next slot is also below depth.
+                        loc += 1; // 큰쪽으로 타고 갈 것임
                         if (loc > _instance._stack.Count)
                             loc = _instance._stack.Count - 1;
                         continue;
@@ -398,11 +398,11 @@ public class BackKeyManager
                     }
                     // 여기서 못넣으면?
                     // 작은쪽으로 루핑 돌아야한다.
-                    // 스텍의 끝까지 점점 절반씩 줄여 나가면서 판단을 하면 된다.
+                    // 스텍의 끝까지 한 칸씩 줄여 나가면서 판단을 하면 된다.
                     if (loc == 1)
                         loc = 0;
                     else
-                        loc -= loc / 2;
+                        loc -= 1;
                     Debug.Log("BKM --> new loc is --> " + loc);
                     if (loc < 0)
                         loc = 0;

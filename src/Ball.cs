@@ -122,11 +122,11 @@ public class Ball : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns g·t², for example -9.81 at t = 1 with the default gravity.
+    /// Returns ½·g·t², for example -4.905 at t = 1 with the default gravity.
     /// </summary>
     private static float CalculateGravityYOffset(float time)
     {
-        return 1f * Physics.gravity.y * time * time;
+        return 0.5f * Physics.gravity.y * time * time;
     }
 
     /// <summary>
@@ -601,7 +601,7 @@ public class Ball : MonoBehaviour
         this.positions = trajectory;
         this.duration = flightDuration;
         this.currentTime = initialTimeOffset;
-        this.launchTime = Time.time;
+        this.launchTime = Time.time - initialTimeOffset;
         this.currentPosition = this.GetPositionForTime(initialTimeOffset);
         this.previousPosition = trajectory[0];
 

@@ -118,6 +118,11 @@ public class ControlStateController : MonoBehaviour {
 			{
 				Awake();
 			}
+			// Stop an unfinished dismiss so it does not run against the bring-in tween.
+			if(state == ControlState.Dismiss)
+			{
+				DisableTweenGroup(dismissTweenGroup);
+			}
 			StartTweenGroup(bringInTweenGroup);
 			// Anchors stay off during the tween so they do not reposition the object. Update turns
 			// them back on when the bring-in ends.

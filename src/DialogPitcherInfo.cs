@@ -115,6 +115,10 @@ public class DialogPitcherInfo : UIDialog
 			// then the panel is refreshed.
 			AppManager.instance.ActiveGame.PitchingTeam.CurrentPitcherVitality = AppManager.instance.GetVitality(AppManager.instance.ActiveGame.PitchingTeam.Pitcher);
 			UpdatePitcher();
+			if (Drinkaction != null)
+			{
+				Drinkaction();
+			}
 		}
 	}
 

@@ -169,7 +169,7 @@ public class GameplayManager : MonoBehaviour {
 
         targetWorldPoint = BaseballSim.instance.targetBox.CalculateTargetWorldPoint(targetX, targetY);
 
-        fSpeedCurrentPitch = BaseballSim.instance.CalculatePitchSpeedForPitchTypeAndArmRating(targetPitchType, iArmRating);
+        fSpeedCurrentPitch = BaseballSim.instance.CalculatePitchSpeedForPitchTypeAndArmRating(type, iArmRating);
 
         float speed = 1.466667f * fSpeedCurrentPitch;
 
@@ -177,7 +177,7 @@ public class GameplayManager : MonoBehaviour {
 
         List<Vector3> trajectory = new List<Vector3>();
 
-        TrajectoryManager.CalculateTrajectory(trajectory, releasePosition, targetWorldPoint, targetPitchType, curveMultiplier, speed * rate * 0.2f);
+        TrajectoryManager.CalculateTrajectory(trajectory, releasePosition, targetWorldPoint, type, curveMultiplier, speed * rate * 0.2f);
 
         testMesh.initSprite(trajectory);
     }

@@ -238,6 +238,8 @@ public class KickMenu : ShellMenu
 			}
 			
 			UpdateReward();
+			labelRewardTime.gameObject.SetActiveRecursively(true);
+			cupPrice.gameObject.SetActiveRecursively(true);
             cupPrice.text = AppManager.instance.StorageManager.TournamentDataList.GetEntryFeeNum(cupDiff).ToString();
 			startCup.SetActiveRecursively(true);
 			resumeCup.SetActiveRecursively(false);

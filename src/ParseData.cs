@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Reflection;
 /// <summary>
@@ -67,7 +68,7 @@ public class ParseData
    
     /// <summary>
     /// Only string, int, float, bool and double convert, and any other member type gets null.
-    /// Number parsing follows the current culture.
+    /// Decimal numbers are read with a dot, whatever the device's culture.
     /// </summary>
     private static object GetValue(string v, Type type)
     {
@@ -81,7 +82,7 @@ public class ParseData
         }
         if (typeof(Single) == type)
         {
-            return Single.Parse(v);
+            return Single.Parse(v, CultureInfo.InvariantCulture);
         }
         if (typeof(Boolean) == type)
         {
@@ -89,7 +90,7 @@ public class ParseData
         }
 		if (typeof(Double) == type)
 		{
-			return Double.Parse(v);
+			return Double.Parse(v, CultureInfo.InvariantCulture);
 		}
 
         return null;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.ComponentModel;
 using System.Xml.Serialization;
 
@@ -23,7 +24,7 @@ public class PitchTypeDataList {
     
     public float GetBllNotSwing(int id)
     {
-        return float.Parse(PitchTypeData[id].ballNotBatAdd);
+        return float.Parse(PitchTypeData[id].ballNotBatAdd, CultureInfo.InvariantCulture);
     }
 
     public int GetDiffNum(int id)
@@ -33,22 +34,22 @@ public class PitchTypeDataList {
 
     public float GetHitGood(int id)
     {
-        return float.Parse(PitchTypeData[id].goodBatAdd);
+        return float.Parse(PitchTypeData[id].goodBatAdd, CultureInfo.InvariantCulture);
     }
 
     public float GetStrikeContact(int id)
     {
-        return float.Parse(PitchTypeData[id].strikeContactAdd);
+        return float.Parse(PitchTypeData[id].strikeContactAdd, CultureInfo.InvariantCulture);
     }
 
     public float GetStrikeSwing(int id)
     {
-        return float.Parse(PitchTypeData[id].strikeBatAdd);
+        return float.Parse(PitchTypeData[id].strikeBatAdd, CultureInfo.InvariantCulture);
     }
 
     public float GetTimePct(int id)
     {
-        return float.Parse(PitchTypeData[id].timePct);
+        return float.Parse(PitchTypeData[id].timePct, CultureInfo.InvariantCulture);
     }
        
 }

@@ -45,7 +45,7 @@ public class Platform : MonoBehaviour {
 
     public static long GetServerTime()
     {
-        return DateTime.Now.Millisecond;
+        return DateTime.Now.Ticks;
     }
 
     public static void ShowUnityAds() {

@@ -128,6 +128,7 @@ public class RewardMenu : ShellMenu
 		int id=list.GetId(levelData.levelNum);
 		int num=list.GetNum(levelData.levelNum);
 		data = new RewardData ();
+		labelReward.gameObject.SetActiveRecursively (true);
 		if (type == 1) {
 			switch(id)
 			{
@@ -212,10 +213,12 @@ public class RewardMenu : ShellMenu
 	void UpdateReward()
 	{
 		RewardData reward=data;
+		rewardArry [1].labelNum.gameObject.SetActiveRecursively (true);
 		if (data.type == -1) {
 			rewardArry [1].labelNum.text = "X" + reward.num;
 			int artId=AppManager.instance.StorageManager.BatDataList.GetArtId(data.id);
 			bat.GetComponent<UITexture>().mainTexture=Resources.Load("Bat/bat"+artId) as Texture;
+			bat.SetActiveRecursively (true);
 			for (int i = 0; i < 3; i++) {
 				rewardArry [i].SetFalse ();
 			}
@@ -268,6 +271,7 @@ public class RewardMenu : ShellMenu
 			}
 		}
 		rewardArry [id].obj [index].SetActiveRecursively (true);
+		rewardArry [id].labelNum.gameObject.SetActiveRecursively (true);
 		rewardArry [id].labelNum.text = "X" + reward.num;
 	}
 }

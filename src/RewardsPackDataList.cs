@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -139,8 +140,8 @@ public class RewardsPackDataListRewardsPackData
 
 	public void Init()
 	{
-		itemProb = new float[]{float.Parse(Item1Prob),float.Parse(Item2Prob),float.Parse(Item3Prob),float.Parse(Item4Prob),float.Parse(Item5Prob),
-			float.Parse(Item6Prob),float.Parse(Item7Prob),float.Parse(Item8Prob),float.Parse(Item9Prob)};
+		itemProb = new float[]{float.Parse(Item1Prob, CultureInfo.InvariantCulture),float.Parse(Item2Prob, CultureInfo.InvariantCulture),float.Parse(Item3Prob, CultureInfo.InvariantCulture),float.Parse(Item4Prob, CultureInfo.InvariantCulture),float.Parse(Item5Prob, CultureInfo.InvariantCulture),
+			float.Parse(Item6Prob, CultureInfo.InvariantCulture),float.Parse(Item7Prob, CultureInfo.InvariantCulture),float.Parse(Item8Prob, CultureInfo.InvariantCulture),float.Parse(Item9Prob, CultureInfo.InvariantCulture)};
 
 		itemId = new int[]{int.Parse(Item1Id),int.Parse(Item2Id),int.Parse(Item3Id),int.Parse(Item4Id),int.Parse(Item5Id),
 			int.Parse(Item6Id),int.Parse(Item7Id),int.Parse(Item8Id),int.Parse(Item9Id)};

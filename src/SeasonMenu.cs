@@ -223,14 +223,15 @@ public class SeasonMenu : ShellMenu
             aiTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + teamNum);
 
             int victory = mySeasonData.victory[userTeamNum];
-            // The playoff view shows the record as 30 minus wins, so 18 wins shows 18-12.
-            int defeat = 30 - victory;
+            // The playoff view shows the record as regular-season games minus wins, so 18 wins of 30
+            // shows 18-12.
+            int defeat = mySeasonData.schedule.Length - victory;
 
             userRank.text = mySeasonData.GetRank(userTeamNum).ToString();
             userRecord.text = victory + "-" + defeat;
 
             victory = mySeasonData.victory[scheduleTeamNum];
-            defeat = 30 - victory;
+            defeat = mySeasonData.schedule.Length - victory;
 
             opponentRank.text = mySeasonData.GetRank(scheduleTeamNum).ToString();
             opponentRecord.text = victory + "-" + defeat;

@@ -28,14 +28,14 @@ public class TargetBox : MonoBehaviour
 
     public float GetHorizontalPos(Vector3 worldPos)
     {
-        // Local x is scaled by 5/width, clamped to -2..2, then shifted to 0..4. With width 2 and
-        // local x 0.5, that is 1.25 + 2 = 3.25.
-        return (Mathf.Clamp(((this.WorldToLocal(worldPos).x * 5f) / this.width), -2f, 2f) + 2f);
+        // Local x is scaled by 4/width, clamped to -2..2, then shifted to 0..4, the inverse of
+        // CalculateTargetWorldPoint. With width 2 and local x 0.5, that is 1 + 2 = 3.
+        return (Mathf.Clamp(((this.WorldToLocal(worldPos).x * 4f) / this.width), -2f, 2f) + 2f);
     }
 
     public float GetVerticalPos(Vector3 worldPos)
     {
-        return (Mathf.Clamp(((this.WorldToLocal(worldPos).y * 5f) / this.height), -2f, 2f) + 2f);
+        return (Mathf.Clamp(((this.WorldToLocal(worldPos).y * 4f) / this.height), -2f, 2f) + 2f);
     }
 
     private void OnDrawGizmos()

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -68,7 +69,7 @@ public class TeamDifficultyDataListTeamDifficultyData {
 	public float[] starProb;
 
 	public void Init(){
-		starProb = new float[]{float.Parse(star1ProbField), float.Parse(star2ProbField), float.Parse(star3ProbField), float.Parse(star4ProbField), float.Parse(star5ProbField), float.Parse(star6ProbField), float.Parse(star7ProbField), float.Parse(star8ProbField), float.Parse(star9ProbField), float.Parse(star10ProbField)};
+		starProb = new float[]{float.Parse(star1ProbField, CultureInfo.InvariantCulture), float.Parse(star2ProbField, CultureInfo.InvariantCulture), float.Parse(star3ProbField, CultureInfo.InvariantCulture), float.Parse(star4ProbField, CultureInfo.InvariantCulture), float.Parse(star5ProbField, CultureInfo.InvariantCulture), float.Parse(star6ProbField, CultureInfo.InvariantCulture), float.Parse(star7ProbField, CultureInfo.InvariantCulture), float.Parse(star8ProbField, CultureInfo.InvariantCulture), float.Parse(star9ProbField, CultureInfo.InvariantCulture), float.Parse(star10ProbField, CultureInfo.InvariantCulture)};
 	}
 	
 	/// <remarks/>

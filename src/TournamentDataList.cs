@@ -55,6 +55,8 @@ public class TournamentDataList
 		{
 		default:
 			return int.Parse(this.tournamentDataField[level - 1].FinalDifficultyTop);
+		case 0:
+			return int.Parse(this.tournamentDataField[level - 1].FirstDifficultyTop);
 		case 1:
 			return int.Parse(this.tournamentDataField[level - 1].SecondDifficultyTop);
 		case 2:

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Xunit;
 
 /// <summary>
@@ -20,6 +21,7 @@ public class DataTests
 		for (int level = 1; level <= 8; level++)
 		{
 			Assert.True(data.TournamentDataList.GetEntryFeeNum(level) > 0);
+			Assert.Equal(int.Parse(data.TournamentDataList.TournamentData[level - 1].FirstDifficultyTop), data.TournamentDataList.GetMaxDifficulty(level, 0));
 			Assert.NotNull(data.RewardsPackDataList.GetReward(data.TournamentDataList.GetRewardPack(level)));
 			Assert.Equal(10, data.TeamDifficultyDataList.GetTeamDifficultyLevel(level).Length);
 			for (int team = 0; team < 17; team++)
@@ -53,5 +55,24 @@ public class DataTests
 		Assert.False(starter.IsBatter());
 		Assert.Same(starter, data.PitcherDataList.getByID(roster.Starters[0]));
 		Assert.Null(data.GetPlayerByID(-5));
+	}
+
+	[Fact]
+	public void TheTablesReadTheirDecimalsWithADotWhateverTheDevicesCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			StartTests.Run(StartTests.NewSave());
+			StorageManager data = AppManager.instance.StorageManager;
+			Assert.Equal(0.3f, data.RewardsPackDataList.RewardsPackData[0].itemProb[0]);
+			Assert.Equal(0.3f, data.TeamDifficultyDataList.GetTeamDifficultyLevel(1)[0]);
+			Assert.Equal(1.05f, data.PitchTypeDataList.GetTimePct(1));
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 }

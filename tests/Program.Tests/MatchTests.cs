@@ -153,6 +153,10 @@ public class MatchTests
 		Assert.Equal(1, Match.VisitingTeam.pitchesNum);
 		Assert.InRange(pitcher.fHorizontalTarget, 0.4f, 1.6f);
 		Assert.InRange(pitcher.fVerticalTarget, 2.4f, 3.6f);
+		// The spot the ball is aimed at reads back as the same place on the grid.
+		TargetBox box = BaseballSim.instance.targetBox;
+		Assert.Equal(3f, box.GetHorizontalPos(box.CalculateTargetWorldPoint(3, 1)), 3);
+		Assert.Equal(1f, box.GetVerticalPos(box.CalculateTargetWorldPoint(3, 1)), 3);
 		Until(() => Board.Balls + Board.Strikes > 0 || BaseballSim.instance.hitResult != BaseballSim.EHitResult.None, 3);
 	}
 
@@ -226,6 +230,33 @@ public class MatchTests
 		Assert.Null(AppManager.instance.StoreManager.gameDataList.GetByID("QuickGame"));
 		game.Command("press DialogEndOfGame.OKAction");
 		Assert.Equal("menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AHomeGameWonAfterAChangeOfPitcherIsNoCompleteGame()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
+		team.tutorialsData.firstPlay = true;
+		// Level 6's third task is a complete game.
+		team.levelDataAndDailyTask.levelNum = 6;
+		game.Command("press ShellManager.NewSeasonPressed");
+		UnityEngine.Random.seed = 2;
+		game.Command("press NewSeasonMenu.LongSeason");
+		Assert.True(team.seasonData.IsHomeTeam());
+		game.Command("press ShellManager.SeasonGameReadyPressed");
+		game.Command("press ReadyMenu.StartAction");
+		game.Command("press GameplayManager.EndBeginOfGame");
+		Assert.Equal(GlobeData.UserName, Match.HomeTeam.UserName);
+		BaseballSim.instance.ManualPutInNewPitcher(true);
+		Board.Outs = 2;
+		Board.HomeTeamScore = 1;
+		game.Command("press UIPlaying.ThrowAction");
+		game.Command("press UIPlaying.ThrowAction");
+		ForcedHit(game, BaseballSim.EHitResult.Popout);
+		Until(() => game.Command("show").Contains("[dialogEndOfGame(Clone)]"), 15);
+		Assert.Contains("You Win!", game.Command("show"));
+		Assert.False(team.levelDataAndDailyTask.flagLevelTask[2]);
 	}
 
 	[Fact]

@@ -249,4 +249,22 @@ public class MenuTests
 		Assert.Equal("main", Application.loadedLevelName);
 		Assert.Equal(GlobeData.UserName, AppManager.instance.ActiveGame.VisitingTeam.UserName);
 	}
+
+	[Fact]
+	public void TheShortSeasonsPlayoffsShowTheRecordsOfItsEightGames()
+	{
+		Game game = StartTests.Run(StartTests.NewSave());
+		game.Command("press ShellManager.NewSeasonPressed");
+		game.Command("press NewSeasonMenu.ShortSeason");
+		MySeasonData season = Team.seasonData;
+		season.victory[0] = 6;
+		season.gameNum = 9;
+		season.SetRegularRank();
+		Assert.True(season.SetFinalFirstArry());
+		game.Command("press ShellManager.KickPressed");
+		game.Command("press KickMenu.SeasonAction");
+		string shown = game.Command("show");
+		Assert.Contains("  6-2\n", shown);
+		Assert.Contains("  0-8\n", shown);
+	}
 }

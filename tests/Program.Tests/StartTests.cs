@@ -38,10 +38,12 @@ public class StartTests
 	public void AFirstRunCreatesAndSavesTheTeamAndARestartLoadsIt()
 	{
 		string prefs = NewSave();
+		long before = System.DateTime.Now.Ticks;
 		Game game = Run(prefs);
 		Assert.Equal("menu", Application.loadedLevelName);
 		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
 		Assert.True(team.isFirst);
+		Assert.InRange(team.firstTime, before, System.DateTime.Now.Ticks);
 		Assert.NotNull(team.rosterData);
 		Assert.Contains("[mainMenu]", game.Command("show"));
 		Assert.True(File.Exists(prefs));
@@ -69,6 +71,29 @@ public class StartTests
 	}
 
 	[Fact]
+	public void ADialogNearerTheCameraThanTheTopTakesItsPlaceAmongSixteen()
+	{
+		Run(NewSave());
+		BackKeyManager stack = BackKeyManager.Instance;
+		stack.SetUIReferenceCamera(new GameObject("camera"));
+		for (int i = 1; i <= 16; i++)
+		{
+			GameObject dialog = new GameObject("dialog" + i);
+			dialog.transform.position = new Vector3(0, 0, i);
+			stack.AddToStack(dialog);
+		}
+		GameObject between = new GameObject("between");
+		between.transform.position = new Vector3(0, 0, 10.5f);
+		Assert.True(System.Threading.Tasks.Task.Run(() => stack.AddToStack(between)).Wait(5000));
+		for (int i = 16; i > 10; i--)
+		{
+			stack.RemoveFromStack(stack.PopFromStack()._obj);
+		}
+		Assert.Same(between, stack.PopFromStack()._obj);
+		stack.SetUIReferenceCamera(null);
+	}
+
+	[Fact]
 	public void ThePlayMenuShowsItsEntriesAndTheCupFee()
 	{
 		Game game = Run(NewSave());
@@ -77,6 +102,7 @@ public class StartTests
 		Assert.Contains("[kickMenu]", shown);
 		int fee = AppManager.instance.StorageManager.TournamentDataList.GetEntryFeeNum(AppManager.instance.StoreManager.myTeamData.cupDiffNum);
 		Assert.Contains(fee.ToString(), shown);
+		Assert.Contains("lockSeason\n  lockCup", shown);
 		Assert.DoesNotContain("[mainMenu]", shown);
 	}
 }
