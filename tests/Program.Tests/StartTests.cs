@@ -84,7 +84,9 @@ public class StartTests
 		}
 		GameObject between = new GameObject("between");
 		between.transform.position = new Vector3(0, 0, 10.5f);
-		Assert.True(System.Threading.Tasks.Task.Run(() => stack.AddToStack(between)).Wait(5000));
+		System.Threading.Thread insert = new System.Threading.Thread(() => stack.AddToStack(between)) { IsBackground = true };
+		insert.Start();
+		Assert.True(insert.Join(5000));
 		for (int i = 16; i > 10; i--)
 		{
 			stack.RemoveFromStack(stack.PopFromStack()._obj);
