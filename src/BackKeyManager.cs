@@ -399,10 +399,7 @@ public class BackKeyManager
                     // 여기서 못넣으면?
                     // 작은쪽으로 루핑 돌아야한다.
                     // 스텍의 끝까지 한 칸씩 줄여 나가면서 판단을 하면 된다.
-                    if (loc == 1)
-                        loc = 0;
-                    else
-                        loc -= 1;
+                    loc -= 1;
                     Debug.Log("BKM --> new loc is --> " + loc);
                     if (loc < 0)
                         loc = 0;
