@@ -712,38 +712,38 @@ public class GameplayManager : MonoBehaviour {
         // Offer a pinch hitter only when the pitcher's three ratings beat the batter's by at least
         // 90. For example, 80+80+80 against 50+50+50 gives 90, which qualifies. A replacement ID
         // must also be non-zero.
-        bool flag = pitchRating - batterRating >= 90;
+        bool offer = pitchRating - batterRating >= 90;
 
-        flag = flag && BaseballSim.instance.GetIDForChangeBatter(true) != 0;
-        return flag;
+        offer = offer && BaseballSim.instance.GetIDForChangeBatter(true) != 0;
+        return offer;
     }
 
     private bool ShouldChangePitcher() {
         if (AppManager.instance.isTutorials) {
             return false;
         }
-        bool flag = false;
+        bool offer = false;
         // Multiplying by 1.0f makes the division floating-point, so the ratio is a fraction of
         // full vitality. For example, 30 of 100 gives 0.3. That triggers a change from inning 6 on
         // (below 0.4) but not in innings 1-5, where the threshold is 0.2.
-        float num = AppManager.instance.ActiveGame.PitchingTeam.CurrentPitcherVitality * 1.0f / AppManager.instance.GetVitality(AppManager.instance.ActiveGame.PitchingTeam.Pitcher);
+        float vitalityLeft = AppManager.instance.ActiveGame.PitchingTeam.CurrentPitcherVitality * 1.0f / AppManager.instance.GetVitality(AppManager.instance.ActiveGame.PitchingTeam.Pitcher);
 
         if (AppManager.instance.ActiveGame.Scoreboard.Inning <= 5) {
-            if (num < 0.2f) {
-                flag = true;
+            if (vitalityLeft < 0.2f) {
+                offer = true;
             }
         } else {
-            if (num < 0.4f) {
-                flag = true;
+            if (vitalityLeft < 0.4f) {
+                offer = true;
             }
         }
 
         // No change is offered when no replacement pitcher is available (ID 0).
-        if (flag && BaseballSim.instance.GetIDForChangePitcher(true) == 0) {
-            flag = false;
+        if (offer && BaseballSim.instance.GetIDForChangePitcher(true) == 0) {
+            offer = false;
         }
 
-        return flag;
+        return offer;
     }
 
     private bool ShouldDrink() {
@@ -840,21 +840,21 @@ public class GameplayManager : MonoBehaviour {
             // true and false return the two candidates. They line up with selection choices 1 and
             // 2, which pass the same flags to ManualPutInNewPitcher.
             int id = BaseballSim.instance.GetIDForChangePitcher(true);
-            PlayerData pd = AppManager.instance.StorageManager.PitcherDataList.getByID(id);
+            PlayerData choice1 = AppManager.instance.StorageManager.PitcherDataList.getByID(id);
             id = BaseballSim.instance.GetIDForChangePitcher(false);
-            PlayerData pd1 = AppManager.instance.StorageManager.PitcherDataList.getByID(id);
+            PlayerData choice2 = AppManager.instance.StorageManager.PitcherDataList.getByID(id);
              
-            UIPlaying.instance.ShowChange(true, FieldingManager.instance.Pitcher.Data, pd, pd1,
+            UIPlaying.instance.ShowChange(true, FieldingManager.instance.Pitcher.Data, choice1, choice2,
                 new Action(ChangePitcherSelectionChoice1), new Action(ChangePitcherSelectionChoice2),
                 new Action(ChangeBack));
         } else {
             // Same pairing as above for pinch hitters.
             int id = BaseballSim.instance.GetIDForChangeBatter(true);
-            PlayerData pd = AppManager.instance.StorageManager.BatterDataList.getByID(id);
+            PlayerData choice1 = AppManager.instance.StorageManager.BatterDataList.getByID(id);
             id = BaseballSim.instance.GetIDForChangeBatter(false);
-            PlayerData pd1 = AppManager.instance.StorageManager.BatterDataList.getByID(id);
+            PlayerData choice2 = AppManager.instance.StorageManager.BatterDataList.getByID(id);
 
-            UIPlaying.instance.ShowChange(false, FieldingManager.instance.Batter.Data, pd, pd1,
+            UIPlaying.instance.ShowChange(false, FieldingManager.instance.Batter.Data, choice1, choice2,
                 new Action(ChangeBatterSelectionChoice1), new Action(ChangeBatterSelectionChoice2),
                 new Action(ChangeBack));
         }
@@ -863,8 +863,8 @@ public class GameplayManager : MonoBehaviour {
 
     public void ShowEndOfGame() {
         string title;
-        bool flag = AppManager.instance.ActiveGame.IsPlayerWin();
-        if (flag) {
+        bool isWin = AppManager.instance.ActiveGame.IsPlayerWin();
+        if (isWin) {
             title = "You Win!";
         } else {
             title = "You Lost!";
@@ -884,10 +884,10 @@ public class GameplayManager : MonoBehaviour {
 
         // The result is stored before achievements are updated and the dialog is shown.
         AppManager.instance.StoreMatchupGameResult(AppManager.instance.ActiveGame.Matchup,
-            flag, false, -1, -1, -1);
+            isWin, false, -1, -1, -1);
 
         AppManager.instance.isGame = true;
-        AppManager.instance.isLose = !flag;
+        AppManager.instance.isLose = !isWin;
 
 
         Achievements.UpdateUserAchievementDataAtEndOfGame(AppManager.instance.ActiveGame,
@@ -1009,8 +1009,8 @@ public class GameplayManager : MonoBehaviour {
         if (AppManager.instance.ActiveGame == null) {
             var team = AppManager.instance.StoreManager.myTeamData.rosterData;
 
-            RosterData team1 = AppManager.instance.StorageManager.GetRosterData(1);
-            AppManager.instance.ActiveGame = AppManager.instance.GameManger.CreateGame(EMatchType.QuickGame, EMatchInnings.three, team, team1);
+            RosterData opponent = AppManager.instance.StorageManager.GetRosterData(1);
+            AppManager.instance.ActiveGame = AppManager.instance.GameManger.CreateGame(EMatchType.QuickGame, EMatchInnings.three, team, opponent);
         }
 
         gameTime = 0;
