@@ -116,10 +116,10 @@ public class ReadyMenu : ShellMenu
 	private void AutoGame()
 	{
 		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
-		int sc1, sc2;
-		bool win = AppManager.instance.AutoGame(team.rosterData, opponent, out sc1, out sc2);
+		int userScore, opponentScore;
+		bool win = AppManager.instance.AutoGame(team.rosterData, opponent, out userScore, out opponentScore);
 		RewardData reward = AppManager.instance.GetGameReward(win);
-		AppManager.instance.StoreMatchupGameResult(ShellManager.instance.gameMatchType, win, true, sc1, sc2);
+		AppManager.instance.StoreMatchupGameResult(ShellManager.instance.gameMatchType, win, true, userScore, opponentScore);
 		AppManager.instance.StorageManager.GetReward(reward);
 		team.autoPlayNum--;
 		AppManager.instance.StoreManager.Save();
@@ -127,11 +127,11 @@ public class ReadyMenu : ShellMenu
 		string title = win ? "You Win!" : "You Lost!";
 		if (userHome)
 		{
-			ShellManager.instance.ShowEndOfGame(title, team.rosterData.Name, sc1.ToString(), "-", "-", opponent.Name, sc2.ToString(), "-", "-");
+			ShellManager.instance.ShowEndOfGame(title, team.rosterData.Name, userScore.ToString(), "-", "-", opponent.Name, opponentScore.ToString(), "-", "-");
 		}
 		else
 		{
-			ShellManager.instance.ShowEndOfGame(title, opponent.Name, sc2.ToString(), "-", "-", team.rosterData.Name, sc1.ToString(), "-", "-");
+			ShellManager.instance.ShowEndOfGame(title, opponent.Name, opponentScore.ToString(), "-", "-", team.rosterData.Name, userScore.ToString(), "-", "-");
 		}
 	}
 }
