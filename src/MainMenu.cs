@@ -21,15 +21,15 @@ public class MainMenu : ShellMenu
 		MyTeamData team = AppManager.instance.StoreManager.myTeamData;
 		MyLevelDataAndDailyTask data = team.levelDataAndDailyTask;
 		labelLevel.text = "Lv." + data.levelNum + " TASKS " + data.GetTaskNum() + "/3";
-		int num = 0;
+		int toCollect = 0;
 		for (int i = 0; i < data.flagDailyTask.Length; i++)
 		{
 			if (data.flagDailyTask[i] && !data.flagCollect[i])
 			{
-				num++;
+				toCollect++;
 			}
 		}
-		labelTask.text = "DAILY TASKS TO COLLECT: " + num;
+		labelTask.text = "DAILY TASKS TO COLLECT: " + toCollect;
 		if (team.stadiumData == null)
 		{
 			labelField.text = "STADIUM: NOT BOUGHT";
