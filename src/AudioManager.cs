@@ -9,7 +9,7 @@ public class AudioManager : MonoInstance<AudioManager>
     /// <summary>
     /// Settings divided by this give volume. A setting of 248 plays at full volume.
     /// </summary>
-    float len = 248;
+    float fullVolumeSetting = 248;
     public void PlaySound(SoundIds SOUND_ID)
     {
         if (audioSources != null && soundIds != null)
@@ -24,11 +24,11 @@ public class AudioManager : MonoInstance<AudioManager>
                         // sound setting.
                         if (SOUND_ID != SoundIds.BgmMenu)
                         {
-                            audioSources[i].volume = AppManager.instance.StoreManager.settingData.soundOn / len;
+                            audioSources[i].volume = AppManager.instance.StoreManager.settingData.soundOn / fullVolumeSetting;
                         }
                         else
                         {
-                            audioSources[i].volume = AppManager.instance.StoreManager.settingData.musicOn / len;
+                            audioSources[i].volume = AppManager.instance.StoreManager.settingData.musicOn / fullVolumeSetting;
                         }
                         // An already playing source gets its new volume but is not restarted.
                         if (audioSources[i].isPlaying)
@@ -45,7 +45,7 @@ public class AudioManager : MonoInstance<AudioManager>
     /// <summary>
     /// Changes only the menu music source.
     /// </summary>
-    public void SetVolume(float x)
+    public void SetVolume(float setting)
     {       
         if (audioSources != null && soundIds != null)
         {
@@ -55,7 +55,7 @@ public class AudioManager : MonoInstance<AudioManager>
                 {
                     if (i < audioSources.Length)
                     {
-                        audioSources[i].volume = x/len;
+                        audioSources[i].volume = setting/fullVolumeSetting;
                         break;
                     }
                 }
