@@ -33,7 +33,7 @@ public class PitchController : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        UITweener[] tempTweens = base.GetComponents<UITweener>();
+        UITweener[] ownTweens = base.GetComponents<UITweener>();
         UITweener[] childTweens = null;
         if (this.findTweenersInChildren)
         {
@@ -42,13 +42,13 @@ public class PitchController : MonoBehaviour
 
         // Tweens on this object come first, followed by those found in children, including
         // inactive children.
-        this.tweens = new UITweener[((tempTweens == null) ? 0 : tempTweens.Length) + ((childTweens == null) ? 0 : childTweens.Length)];
+        this.tweens = new UITweener[((ownTweens == null) ? 0 : ownTweens.Length) + ((childTweens == null) ? 0 : childTweens.Length)];
         int tweenIndex = 0;
-        if (tempTweens != null)
+        if (ownTweens != null)
         {
-            for (int i = 0; i < tempTweens.Length; i++)
+            for (int i = 0; i < ownTweens.Length; i++)
             {
-                this.tweens[tweenIndex] = tempTweens[i];
+                this.tweens[tweenIndex] = ownTweens[i];
                 ++tweenIndex;
             }
         }
