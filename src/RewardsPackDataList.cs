@@ -14,25 +14,25 @@ public class RewardsPackDataList
 {
 	private RewardsPackDataListRewardsPackData[] rewardsPackDataField;
 
-	public RewardData GetReward(int num)
+	public RewardData GetReward(int packId)
 	{
-		num %= 100;
+		packId %= 100;
 		RewardData reward = new RewardData ();
 		float allProb=0;
 		float prob = UnityEngine.Random.Range (0f, 1f);
 		for (int i=0; i<8; i++) {
-			allProb+=RewardsPackData[num-1].itemProb[i];
+			allProb+=RewardsPackData[packId-1].itemProb[i];
 			if(allProb>prob)
 			{
-				reward.type=RewardsPackData[num-1].itemType[i];
-				reward.id=RewardsPackData[num-1].itemId[i];
-				reward.num=RewardsPackData[num-1].itemNum[i];
+				reward.type=RewardsPackData[packId-1].itemType[i];
+				reward.id=RewardsPackData[packId-1].itemId[i];
+				reward.num=RewardsPackData[packId-1].itemNum[i];
 				return reward;
 			}
 		}
-		reward.type=RewardsPackData[num-1].itemType[8];
-		reward.id=RewardsPackData[num-1].itemId[8];
-		reward.num=RewardsPackData[num-1].itemNum[8];
+		reward.type=RewardsPackData[packId-1].itemType[8];
+		reward.id=RewardsPackData[packId-1].itemId[8];
+		reward.num=RewardsPackData[packId-1].itemNum[8];
 		return reward;
 	}
 
