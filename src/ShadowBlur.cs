@@ -18,8 +18,7 @@ public class ShadowBlur: MonoBehaviour {
 				this.curMaterial.shader.hideFlags = HideFlags.HideAndDontSave;
 				this.curMaterial.hideFlags = HideFlags.HideAndDontSave;
 			}
-			Material result = this.curMaterial;
-			return result;
+			return this.curMaterial;
 		}
 	}
 	private void OnDisable() {
