@@ -20,16 +20,16 @@ public class TeamData : RWData {
 
 	public int GetPitcherVitality(){
 		// Negative vitality counts as 0.
-		int ret = CurrentPitcherVitality;
-		if(ret < 0) ret = 0;
+		int vitality = CurrentPitcherVitality;
+		if(vitality < 0) vitality = 0;
 
 		// Starters scale by 5/16 and others by 5/8, with integer truncation. Vitality 81 gives 25
 		// for a starter and 50 otherwise.
 		if(AppManager.instance.StorageManager.GetPlayerByID(Pitcher).PlayerPosition == EPlayerPosition.Starter){
-			return ret*5/16;
+			return vitality*5/16;
 		}
 		else{
-			return ret*5/8;
+			return vitality*5/8;
 		}
 	}
 }
