@@ -5,8 +5,8 @@ public class TradeItem : MonoBehaviour
 	public void Set()
 	{
 		// Sums both inactive lists; the label only changes when Set is called again.
-		int num = AppManager.instance.StoreManager.myTeamData.inactiveBatter.Count + AppManager.instance.StoreManager.myTeamData.inactivePitcher.Count;
-		this.labelInfo.text = "TRADE ALL " + num + " OF YOUR INACTIVES FOR PICK";
+		int inactiveCount = AppManager.instance.StoreManager.myTeamData.inactiveBatter.Count + AppManager.instance.StoreManager.myTeamData.inactivePitcher.Count;
+		this.labelInfo.text = "TRADE ALL " + inactiveCount + " OF YOUR INACTIVES FOR PICK";
 	}
 
 	public void TradeAction()
