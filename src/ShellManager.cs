@@ -305,8 +305,7 @@ public class ShellManager : MonoBehaviour
 				{
 					// After a game that was not lost, Range(0,10) gives 0..9, so values 0, 1 and 2
 					// show the dialog: a 3-in-10 chance.
-					var rand = UnityEngine.Random.Range(0,10);
-					if (rand < 3)
+					if (UnityEngine.Random.Range(0,10) < 3)
 					{
 						ShowDialogLose();
 					}
@@ -367,9 +366,9 @@ public class ShellManager : MonoBehaviour
 	/// present, its Awake is called again after reparenting and scale is left to it; otherwise
 	/// scale is reset to one.
 	/// </summary>
-	void InitPopupObj(GameObject obj, Transform ts)
+	void InitPopupObj(GameObject obj, Transform parent)
 	{
-		obj.transform.parent = ts;
+		obj.transform.parent = parent;
 		obj.transform.localPosition = Vector3.zero;
 		obj.transform.localRotation = Quaternion.identity;
 		if (obj.GetComponent<AdjustPositionX>() != null)
@@ -480,12 +479,12 @@ public class ShellManager : MonoBehaviour
 	/// </summary>
 	public bool ProposeClick(Collider collider)
 	{
-		bool ans = false;
+		bool accepted = false;
 		// Real time is used, so the delay still runs while Time.timeScale is 0.
 		float time = Time.realtimeSinceStartup;
 		if (lastClickTime == -1 || lastClickTime + MinumumClickDelay <= time || collider == lastClickCollider && collider != null)
 		{
-			ans = true;
+			accepted = true;
 			lastClickTime = time;
 			lastClickCollider = collider;
 		}
@@ -493,7 +492,7 @@ public class ShellManager : MonoBehaviour
 		{
 			UnityEngine.Debug.Log("This click was too fast, skipping...");
 		}
-		return ans;
+		return accepted;
 	}
 
 	public void QuickGamePressed()
@@ -562,15 +561,15 @@ public class ShellManager : MonoBehaviour
 	}
 
     /// <summary>
-    /// Swaps the visible screen. Passing null does nothing. When dontSlide is true, the old and new
+    /// Swaps the visible screen. Passing null does nothing. When animate is true, the old and new
     /// menus use the animated Dismiss/BringIn. When it is false, they use the immediate variants
     /// and the side menu is toggled at the end.
     /// </summary>
-    public void SetActiveMenu(ShellMenu newActive, bool dontSlide = false)
+    public void SetActiveMenu(ShellMenu newActive, bool animate = false)
     {   
 		// The buy-screen state is read before activeMenu changes so it can be compared with the
 		// state afterwards.
-		var buyType = IsBuyMenu();
+		var wasBuyMenu = IsBuyMenu();
         if (newActive != null)        
         {
 	        if (activeMenu != null)
@@ -578,7 +577,7 @@ public class ShellManager : MonoBehaviour
 	            activeMenu.OnExit();
 	            if (activeMenu.Controller != null)
 	            {
-					if (dontSlide)
+					if (animate)
 					{
 	            		activeMenu.Controller.Dismiss();
 					}
@@ -590,13 +589,13 @@ public class ShellManager : MonoBehaviour
 	        }
 
 	        activeMenu = newActive;
-			var buyType2 = IsBuyMenu();
+			var nowBuyMenu = IsBuyMenu();
 			// The feature view is hidden on entering a buy screen and shown on leaving one. Moving
 			// between two non-buy screens shows it again. Moving between two buy screens leaves it
 			// alone.
-			if (buyType != buyType2)
+			if (wasBuyMenu != nowBuyMenu)
 			{
-				if (buyType2)
+				if (nowBuyMenu)
 				{
 					Platform.HideFeatureView();
 				}
@@ -605,7 +604,7 @@ public class ShellManager : MonoBehaviour
 					ShowFeatureView();
 				}
 			}
-			else if (!buyType2)
+			else if (!nowBuyMenu)
 			{
 				ShowFeatureView();
 			}
@@ -614,7 +613,7 @@ public class ShellManager : MonoBehaviour
 	        {
 	            if (activeMenu.Controller != null)
 	            {
-					if (dontSlide)
+					if (animate)
 					{
 	            	   	activeMenu.Controller.BringIn();
 					}
@@ -682,7 +681,7 @@ public class ShellManager : MonoBehaviour
 	            activeSubHeader.SetActiveTabIndex(activeMenu.subHeaderIndex);
 	        }
 
-			if (!dontSlide)
+			if (!animate)
 			{
 				ToggleSecondaryMenu();
 			}
@@ -995,7 +994,7 @@ public class ShellManager : MonoBehaviour
 	/// The close callback is chosen with the same priority as InitActiveMenu: a match result, then
 	/// a level-up, then the screen for gameMatchType.
 	/// </summary>
-	public void ShowEndOfGame(string ans, string hName, string hR, string hH, string hE, string vName, string vR, string vH, string vE)
+	public void ShowEndOfGame(string title, string hName, string hR, string hH, string hE, string vName, string vR, string vH, string vE)
 	{
 		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		GameObject go = (GameObject)Instantiate(dialogEndOfGame);
@@ -1005,23 +1004,23 @@ public class ShellManager : MonoBehaviour
 		{
 			if (AppManager.instance.StoreManager.myTeamData.matchResult != null)
 			{
-				dialog.Setup(ans, hName, hR, hH, hE, vName, vR, vH, vE, ResultPressed);
+				dialog.Setup(title, hName, hR, hH, hE, vName, vR, vH, vE, ResultPressed);
 			}
 			else if (AppManager.instance.ShouldLevelUp())
 			{
-				dialog.Setup(ans, hName, hR, hH, hE, vName, vR, vH, vE, SetLevelUp);
+				dialog.Setup(title, hName, hR, hH, hE, vName, vR, vH, vE, SetLevelUp);
 			}
 			else if (gameMatchType == EMatchType.QuickGame)
 			{
-				dialog.Setup(ans, hName, hR, hH, hE, vName, vR, vH, vE, KickPressed);
+				dialog.Setup(title, hName, hR, hH, hE, vName, vR, vH, vE, KickPressed);
 			}
 			else if (gameMatchType == EMatchType.LeagueGame)
 			{
-				dialog.Setup(ans, hName, hR, hH, hE, vName, vR, vH, vE, SeasonPressed);
+				dialog.Setup(title, hName, hR, hH, hE, vName, vR, vH, vE, SeasonPressed);
 			}
 			else if (gameMatchType == EMatchType.CupGame)
 			{
-				dialog.Setup(ans, hName, hR, hH, hE, vName, vR, vH, vE, CupPressed);
+				dialog.Setup(title, hName, hR, hH, hE, vName, vR, vH, vE, CupPressed);
 			}
 			dialog.Show();
 		}
