@@ -70,11 +70,11 @@ public class UIPlaying : MonoInstance<UIPlaying>
 	/// </summary>
 	public bool ProposeClick(Collider collider)
 	{
-		bool ans = false;
+		bool accepted = false;
 		float time = Time.realtimeSinceStartup;
 		if (lastClickTime == -1 || lastClickTime + MinumumClickDelay <= time || collider == lastClickCollider && collider != null)
 		{
-			ans = true;
+			accepted = true;
 			lastClickTime = time;
 			lastClickCollider = collider;
 		}
@@ -82,7 +82,7 @@ public class UIPlaying : MonoInstance<UIPlaying>
 		{
 			UnityEngine.Debug.Log("This click was too fast, skipping...");
 		}
-		return ans;
+		return accepted;
 	}
 
 	/// <summary>
