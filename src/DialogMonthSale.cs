@@ -58,8 +58,7 @@ public class DialogMonthSale : UIDialog
 	/// </summary>
 	public void SetTab(int id)
 	{
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		labelName1.text = "X" + GlobeData.saleNum3[id];
 		labelName2.text = GlobeData.saleNum1[id].ToString();
 		labelName3.text = GlobeData.saleNum2[id].ToString();
