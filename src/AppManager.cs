@@ -40,11 +40,9 @@ public class AppManager : MonoBehaviour
         float avgPitching1 = roster1.GetAvgPitch();
         float avgPitching2 = roster2.GetAvgPitch();
 
-        float x1 = (10 + avgBatting1 - avgPitching2 + 10);
-        float probabiltyScore1 = Mathf.Clamp(x1, 1, 60) / 100;
+        float probabiltyScore1 = Mathf.Clamp(10 + avgBatting1 - avgPitching2 + 10, 1, 60) / 100;
 
-        float x2 = (10 + avgBatting2 - avgPitching1 + 10);
-        float probabiltyScore2 = Mathf.Clamp(x2, 1, 60) / 100;
+        float probabiltyScore2 = Mathf.Clamp(10 + avgBatting2 - avgPitching1 + 10, 1, 60) / 100;
 
         sc1 = sc2 = 0;
 
@@ -100,9 +98,9 @@ public class AppManager : MonoBehaviour
         // Example: a six-inning win with a table bonus of 30 gives (50+50+30)*6 = 780.
         RewardData r = new RewardData();
         r.type = 3;
-        int r1 = 50;
-        int r2 = 0;
-        r2 = (isWin) ? 50 : 0;
+        int baseCoins = 50;
+        int winBonus = 0;
+        winBonus = (isWin) ? 50 : 0;
         EMatchType matchType;
         EMatchInnings matchInn;
         if (instance.ActiveGame != null)
@@ -115,19 +113,19 @@ public class AppManager : MonoBehaviour
             matchType = ShellManager.instance.gameMatchType;
             matchInn = EMatchInnings.nine;
         }
-        int r3 = 0;
+        int difficultyBonus = 0;
         // Other match types add no difficulty bonus. The difficulty values must be valid indexes
         // into GameDiffcultRewradNum.
         switch (matchType)
         {
             case EMatchType.QuickGame:
-                r3 = GlobeData.GameDiffcultRewradNum[StoreManager.myTeamData.quickData.difficulty];
+                difficultyBonus = GlobeData.GameDiffcultRewradNum[StoreManager.myTeamData.quickData.difficulty];
                 break;
             case EMatchType.LeagueGame:
-                r3 = GlobeData.GameDiffcultRewradNum[StoreManager.myTeamData.seasonDiffNum];
+                difficultyBonus = GlobeData.GameDiffcultRewradNum[StoreManager.myTeamData.seasonDiffNum];
                 break;
             case EMatchType.CupGame:
-                r3 = GlobeData.GameDiffcultRewradNum[StoreManager.myTeamData.cupDiffNum];
+                difficultyBonus = GlobeData.GameDiffcultRewradNum[StoreManager.myTeamData.cupDiffNum];
                 break;
 
         }
@@ -149,7 +147,7 @@ public class AppManager : MonoBehaviour
         }
 
 
-        r.num = (int)((r1 + r2 + r3) * coefficient);
+        r.num = (int)((baseCoins + winBonus + difficultyBonus) * coefficient);
 
         return r;
     }
@@ -237,11 +235,11 @@ public class AppManager : MonoBehaviour
         RewardData r = new RewardData();
 
         float[] prob = new float[5];
-        int idx = StoreManager.myTeamData.seasonDiffNum;
+        int difficulty = StoreManager.myTeamData.seasonDiffNum;
 
         for (int i = 0; i < 5; i++)
         {
-            prob[i] = GlobeData.PlayoffsRewardProb[(idx - 1) * 5 + i];
+            prob[i] = GlobeData.PlayoffsRewardProb[(difficulty - 1) * 5 + i];
         }
 
         // Cumulative pick: the first bucket whose running sum reaches x wins. If the row sums
@@ -659,16 +657,16 @@ public class AppManager : MonoBehaviour
                 // Event code difficulty*10 + round, then *10 for a win or *10+1 for a loss.
                 // Example: difficulty 3, round 2 gives 32, then 320 or 321.
                 Platform.FlurryLogEvent(Flurry.Cup, FlurryType.CupStart, difficulty * 10 + round);
-                int x = difficulty * 10 + round;
+                int eventCode = difficulty * 10 + round;
                 if (isVictory)
                 {
-                    x *= 10;
+                    eventCode *= 10;
                 }
                 else
                 {
-                    x = x * 10 + 1;
+                    eventCode = eventCode * 10 + 1;
                 }
-                Platform.FlurryLogEvent(Flurry.Cup, FlurryType.Finished, x);
+                Platform.FlurryLogEvent(Flurry.Cup, FlurryType.Finished, eventCode);
             }
             else if (matchup == EMatchType.LeagueGame)
             {
@@ -724,45 +722,45 @@ public class AppManager : MonoBehaviour
             MySeasonData seasonData = StoreManager.myTeamData.seasonData;
             if (seasonData.finalNum == 0) //Regular Season
             {
-                // victory[0] is the user and victory[n] is this game's opponent.
-                int n = seasonData.GetTeamNum(seasonData.gameNum);
+                // victory[0] is the user and victory[opponentId] is this game's opponent.
+                int opponentId = seasonData.GetTeamNum(seasonData.gameNum);
                 if (isVictory)
                 {
                     StoreManager.myTeamData.seasonData.victory[0]++;
                 }
                 else
                 {
-                    StoreManager.myTeamData.seasonData.victory[n]++;
+                    StoreManager.myTeamData.seasonData.victory[opponentId]++;
                 }
 
                 // The other 16 of teams 1-17 are paired at random by sorting on a random number,
-                // and each pair is simulated. Writing fields into mn[idx] directly works only if
+                // and each pair is simulated. Writing fields into pairing[idx] directly works only if
                 // MyNode is a value type.
-                MyNode[] mn = new MyNode[16];
+                MyNode[] pairing = new MyNode[16];
 
                 int idx = 0;
                 for (int i = 1; i < 18; i++)
                 {
-                    if (i != n)
+                    if (i != opponentId)
                     {
-                        mn[idx].id = i;
-                        mn[idx].num = Random.Range(0, 100);
+                        pairing[idx].id = i;
+                        pairing[idx].num = Random.Range(0, 100);
                         idx++;
                     }
                 }
-                System.Array.Sort(mn);
+                System.Array.Sort(pairing);
                 int autoScore1, autoScore2;
                 for (int i = 0; i < 16; i += 2)
                 {
                     // Team ids are 1-based and rosterData is 0-based.
-                    if (AutoGame(seasonData.rosterData[mn[i].id - 1],
-                        seasonData.rosterData[mn[i + 1].id - 1], out autoScore1, out autoScore2))
+                    if (AutoGame(seasonData.rosterData[pairing[i].id - 1],
+                        seasonData.rosterData[pairing[i + 1].id - 1], out autoScore1, out autoScore2))
                     {
-                        seasonData.victory[mn[i].id]++;
+                        seasonData.victory[pairing[i].id]++;
                     }
                     else
                     {
-                        seasonData.victory[mn[i + 1].id]++;
+                        seasonData.victory[pairing[i + 1].id]++;
                     }
                 }
                 seasonData.SetRegularRank();
@@ -823,23 +821,23 @@ public class AppManager : MonoBehaviour
             else
             {
                 bool isShort;
-                int idx = 0;
+                int gamesToDecide = 0;
 
                 if (seasonData.type == SeasonType.LONG)
                 {
                     // The table gives the wins or losses that end the current series.
-                    idx = GlobeData.FinalGameNum[seasonData.finalNum];
+                    gamesToDecide = GlobeData.FinalGameNum[seasonData.finalNum];
                     isShort = false;
                 }
                 else
                 {
-                    idx = GlobeData.FinalShortGameNum[seasonData.finalNum];
+                    gamesToDecide = GlobeData.FinalShortGameNum[seasonData.finalNum];
                     isShort = true;
                 }
                 if (isVictory)
                 {
                     seasonData.finalVictory[seasonData.finalNum]++;
-                    if (seasonData.finalVictory[seasonData.finalNum] == idx)
+                    if (seasonData.finalVictory[seasonData.finalNum] == gamesToDecide)
                     {
                         // Winning round 3 is the title (rank 4). Rounds 1 and 2 advance to the
                         // next bracket.
@@ -865,7 +863,7 @@ public class AppManager : MonoBehaviour
                 else
                 {
                     seasonData.finalLose[seasonData.finalNum]++;
-                    if (seasonData.finalLose[seasonData.finalNum] == idx)
+                    if (seasonData.finalLose[seasonData.finalNum] == gamesToDecide)
                     {
                         // Losing a series sets rank equal to finalNum.
                         if (seasonData.finalNum == 1)
