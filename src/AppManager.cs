@@ -675,21 +675,21 @@ public class AppManager : MonoBehaviour
 
         }
         levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.Behavior, 1, 2, -1);
-        statsData.allGame[0]++;
+        statsData.allGame[(int)ETeamStats.Games]++;
 
         switch (matchup)
         {
             case EMatchType.QuickGame:
                 levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.Behavior, 1, 5, -1);
-                statsData.quickGame[0]++;
+                statsData.quickGame[(int)ETeamStats.Games]++;
                 break;
             case EMatchType.LeagueGame:
                 levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.Behavior, 1, 3, -1);
-                statsData.season[0]++;
+                statsData.season[(int)ETeamStats.Games]++;
                 break;
             case EMatchType.CupGame:
                 levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.Behavior, 1, 4, -1);
-                statsData.cup[0]++;
+                statsData.cup[(int)ETeamStats.Games]++;
                 break;
 
         }
@@ -697,20 +697,20 @@ public class AppManager : MonoBehaviour
         if (isVictory)
         {
             levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.WinGame, 1, 0, -1);
-            statsData.allGame[1]++;
+            statsData.allGame[(int)ETeamStats.Wins]++;
             switch (matchup)
             {
                 case EMatchType.QuickGame:
                     levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.WinGame, 1, 3, -1);
-                    statsData.quickGame[1]++;
+                    statsData.quickGame[(int)ETeamStats.Wins]++;
                     break;
                 case EMatchType.LeagueGame:
                     levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.WinGame, 1, 1, -1);
-                    statsData.season[1]++;
+                    statsData.season[(int)ETeamStats.Wins]++;
                     break;
                 case EMatchType.CupGame:
                     levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.WinGame, 1, 2, -1);
-                    statsData.cup[1]++;
+                    statsData.cup[(int)ETeamStats.Wins]++;
                     break;
             }
         }
@@ -844,7 +844,7 @@ public class AppManager : MonoBehaviour
                         if (seasonData.finalNum == 3)
                         {
                             levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.SeasonRank, 0, -1, -1);
-                            statsData.season[4]++;
+                            statsData.season[(int)ETeamStats.Titles]++;
                             Debug.Log("Champion");
                             SetResult(1, 4, isShort);
                             this.StoreManager.myTeamData.seasonData = null;
@@ -922,7 +922,7 @@ public class AppManager : MonoBehaviour
                 {
                     Debug.Log("Win xxxxxxxxxxxxx");
                     SetResult(2, 5);
-                    statsData.cup[4]++;
+                    statsData.cup[(int)ETeamStats.Titles]++;
                     levelDataAndDailyTask.UpdateLevelUpAndDailyTask(ETask.CupRound, 5, -1, -1);
                 }
                 else
