@@ -102,8 +102,8 @@ public class ControlStateController : MonoBehaviour {
 
 	public void BringIn()
 	{
-		// When Judge is true the animation is skipped, and the Dismissed check is bypassed.
-		if(Judge())
+		// When SkipAnimation is true the animation is skipped, and the Dismissed check is bypassed.
+		if(SkipAnimation())
 			BringInImmediate()
 				;
 		else if(Dismissed())
@@ -178,7 +178,7 @@ public class ControlStateController : MonoBehaviour {
 
 	public void Dismiss()
 	{
-		if (Judge())
+		if (SkipAnimation())
 		{
 			DismissImmediate();
 		}
@@ -241,7 +241,7 @@ public class ControlStateController : MonoBehaviour {
 		SendMessage("Update", SendMessageOptions.DontRequireReceiver);
 	}
 
-	bool Judge()
+	bool SkipAnimation()
 	{
 		if(spicalState)
 			return false;
@@ -357,16 +357,16 @@ public class ControlStateController : MonoBehaviour {
 		{
 			// Becomes true while any Once tween is still running on an active object. The state
 			// advances only on a frame where none are.
-			bool allFinished = false;
+			bool anyRunning = false;
 			foreach(UITweener tween in tweens)
 			{
 				if(tween != null && tween.style == UITweener.Style.Once && tween.enabled && tween.gameObject.active)
 				{
-					allFinished = true;
+					anyRunning = true;
 					break;
 				}
 			}
-			if(!allFinished)
+			if(!anyRunning)
 			{
 				if(state == ControlState.Dismiss)
 				{
