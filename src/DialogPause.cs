@@ -11,8 +11,7 @@ public class DialogPause : UIDialog
 
 	public void HomeAction()
 	{
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		if (homeAction != null)
 		{
 			homeAction();
@@ -23,8 +22,7 @@ public class DialogPause : UIDialog
 
 	public void ResumeAction()
 	{
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		if (resumeAction != null)
 		{
 			resumeAction();
