@@ -285,11 +285,11 @@ public class LevelDataList {
         }
     }
 
-    private TaskStats GetArry(ETask levelUp, string num0, string num1, string num2)
+    private TaskStats GetTaskStats(ETask task, string num0, string num1, string num2)
     {
         TaskStats taskStats = new TaskStats();
-        taskStats.task = levelUp;
-        switch (levelUp)
+        taskStats.task = task;
+        switch (task)
         {
             case ETask.Behavior:
             case ETask.ScoresPerGame:
@@ -353,14 +353,14 @@ public class LevelDataList {
         {
             return null;
         }
-        TaskStats[] arry = new TaskStats[3];
-        arry[0] = GetArry((ETask)(int.Parse(LevelData[level].upgradeCon1)), LevelData[level].con1Para1,
+        TaskStats[] conditions = new TaskStats[3];
+        conditions[0] = GetTaskStats((ETask)(int.Parse(LevelData[level].upgradeCon1)), LevelData[level].con1Para1,
             LevelData[level].con1Para2, LevelData[level].con1Para3);
-        arry[1] = GetArry((ETask)(int.Parse(LevelData[level].upgradeCon2)), LevelData[level].con2Para1,
+        conditions[1] = GetTaskStats((ETask)(int.Parse(LevelData[level].upgradeCon2)), LevelData[level].con2Para1,
             LevelData[level].con2Para2, LevelData[level].con2Para3);
-        arry[2] = GetArry((ETask)(int.Parse(LevelData[level].upgradeCon3)), LevelData[level].con3Para1,
+        conditions[2] = GetTaskStats((ETask)(int.Parse(LevelData[level].upgradeCon3)), LevelData[level].con3Para1,
             LevelData[level].con3Para2, LevelData[level].con3Para3);
-        return arry;
+        return conditions;
     }
 
     // 得到关卡等级的升级条件中对应的 任务类型 未完成的总任务数
