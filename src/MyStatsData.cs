@@ -9,32 +9,32 @@ public class MyStatsData
     public Stats team = new Stats();    
 
     /// <summary>
-    /// arry[0] is games and arry[1] is wins. With no games, PCT shows 1. "#.000" drops the leading
+    /// record[0] is games and record[1] is wins. With no games, PCT shows 1. "#.000" drops the leading
     /// zero, so 0.5 shows ".500".
     /// </summary>
-    public string GetStatsByArry(int[] arry, ETeamStats stats)
+    public string GetStatsByArry(int[] record, ETeamStats stats)
     {
         string str;
         if (stats == ETeamStats.Losses)
         {
-            str = (arry[0] - arry[1]).ToString();
+            str = (record[0] - record[1]).ToString();
         }
         else if (stats == ETeamStats.PCT)
         {
             float value;
-            if (arry[0] == 0)
+            if (record[0] == 0)
             {
                 value = 1;
             }
             else
             {
-                value = (float)arry[1] / arry[0];
+                value = (float)record[1] / record[0];
             }
             str = string.Format("{0:#.000}", value);
         }
         else
         {
-            str = arry[(int)stats].ToString();
+            str = record[(int)stats].ToString();
         }
 
         return str;
