@@ -11,8 +11,8 @@ public class DialogDailyTask : UIDialog
 
 	public void Setup()
 	{
-		int num = AppManager.instance.StoreManager.myTeamData.levelDataAndDailyTask.dailyTaskID.Length;
-		for (int i = 0; i < num; i++)
+		int taskCount = AppManager.instance.StoreManager.myTeamData.levelDataAndDailyTask.dailyTaskID.Length;
+		for (int i = 0; i < taskCount; i++)
 		{
 			GameObject item = (GameObject)Instantiate(taskItem);
 			item.transform.parent = parent;
