@@ -71,8 +71,7 @@ public class DialogPitcherInfo : UIDialog
 
 	public void ChangeAction()
 	{
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		if (Changeaction != null)
 		{
 			Changeaction();
@@ -124,8 +123,7 @@ public class DialogPitcherInfo : UIDialog
 
 	public void PickOffAction()
 	{
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		if (PickOffaction != null)
 		{
 			PickOffaction();
@@ -141,8 +139,8 @@ public class DialogPitcherInfo : UIDialog
 	private void SetNum()
 	{
 		// NGUI color tags; "[-]" ends the color.
-		string arg = "[00FF00]";
-		string arg2 = "[FF0000]";
+		string green = "[00FF00]";
+		string red = "[FF0000]";
 		if (arm != null)
 		{
 			int armRating = pitcher.ArmRating;
@@ -153,11 +151,11 @@ public class DialogPitcherInfo : UIDialog
 			}
 			else if ((float)modifiedArmRatingDueToCurrentPitcherFatigue * 1f / (float)armRating < 0.5f)
 			{
-				arm.text = arg2 + modifiedArmRatingDueToCurrentPitcherFatigue + "[-](-" + (armRating - modifiedArmRatingDueToCurrentPitcherFatigue) + ")";
+				arm.text = red + modifiedArmRatingDueToCurrentPitcherFatigue + "[-](-" + (armRating - modifiedArmRatingDueToCurrentPitcherFatigue) + ")";
 			}
 			else
 			{
-				arm.text = arg + modifiedArmRatingDueToCurrentPitcherFatigue + "[-](-" + (armRating - modifiedArmRatingDueToCurrentPitcherFatigue) + ")";
+				arm.text = green + modifiedArmRatingDueToCurrentPitcherFatigue + "[-](-" + (armRating - modifiedArmRatingDueToCurrentPitcherFatigue) + ")";
 			}
 		}
 		if (stf != null)
@@ -170,11 +168,11 @@ public class DialogPitcherInfo : UIDialog
 			}
 			else if ((float)modifiedStuffRatingDueToCurrentPitcherFatigue * 1f / (float)stuffRating < 0.5f)
 			{
-				stf.text = arg2 + modifiedStuffRatingDueToCurrentPitcherFatigue + "[-](-" + (stuffRating - modifiedStuffRatingDueToCurrentPitcherFatigue) + ")";
+				stf.text = red + modifiedStuffRatingDueToCurrentPitcherFatigue + "[-](-" + (stuffRating - modifiedStuffRatingDueToCurrentPitcherFatigue) + ")";
 			}
 			else
 			{
-				stf.text = arg + modifiedStuffRatingDueToCurrentPitcherFatigue + "[-](-" + (stuffRating - modifiedStuffRatingDueToCurrentPitcherFatigue) + ")";
+				stf.text = green + modifiedStuffRatingDueToCurrentPitcherFatigue + "[-](-" + (stuffRating - modifiedStuffRatingDueToCurrentPitcherFatigue) + ")";
 			}
 		}
 		if (ctl != null)
@@ -187,11 +185,11 @@ public class DialogPitcherInfo : UIDialog
 			}
 			else if ((float)modifiedControlRatingDueToCurrentPitcherFatigue * 1f / (float)controlRating < 0.5f)
 			{
-				ctl.text = arg2 + modifiedControlRatingDueToCurrentPitcherFatigue + "[-](-" + (controlRating - modifiedControlRatingDueToCurrentPitcherFatigue) + ")";
+				ctl.text = red + modifiedControlRatingDueToCurrentPitcherFatigue + "[-](-" + (controlRating - modifiedControlRatingDueToCurrentPitcherFatigue) + ")";
 			}
 			else
 			{
-				ctl.text = arg + modifiedControlRatingDueToCurrentPitcherFatigue + "[-](-" + (controlRating - modifiedControlRatingDueToCurrentPitcherFatigue) + ")";
+				ctl.text = green + modifiedControlRatingDueToCurrentPitcherFatigue + "[-](-" + (controlRating - modifiedControlRatingDueToCurrentPitcherFatigue) + ")";
 			}
 		}
 	}
@@ -234,16 +232,16 @@ public class DialogPitcherInfo : UIDialog
 		PickOffaction = pickOff;
 		// Pitch names are joined with commas and no spaces. Each PitchTypes value indexes
 		// TrajectoryManager.pitchData.
-		string text = string.Empty;
+		string pitchNames = string.Empty;
 		for (int i = 0; i < pitcher.PitchTypes.Length; i++)
 		{
 			if (i != 0)
 			{
-				text += ',';
+				pitchNames += ',';
 			}
-			text += TrajectoryManager.pitchData[(int)pitcher.PitchTypes[i]].name;
+			pitchNames += TrajectoryManager.pitchData[(int)pitcher.PitchTypes[i]].name;
 		}
-		pitchType.text = text;
+		pitchType.text = pitchNames;
 		if (pitcher.Handedness == EHandedness.Left)
 		{
 			this.pitch.text = "L";
@@ -319,8 +317,7 @@ public class DialogPitcherInfo : UIDialog
 
 	public void ThrowAction()
 	{
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		if (Throwaction != null)
 		{
 			Throwaction();
