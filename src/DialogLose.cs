@@ -19,8 +19,7 @@ public class DialogLose : UIDialog
 	/// </summary>
 	public void SetObj(int x)
 	{
-		int num = obj.Length;
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < obj.Length; i++)
 		{
 			if (i != x)
 			{
