@@ -34,9 +34,9 @@ public class TournamentDataList
 		return int.Parse(this.tournamentDataField[level - 1].LimitedTimeReward);
 	}
 
-	public int GetMinDifficulty(int level, int num)
+	public int GetMinDifficulty(int level, int round)
 	{
-		switch (num)
+		switch (round)
 		{
 		case 0:
 			return int.Parse(this.tournamentDataField[level - 1].FirstDifficultyBottom);
@@ -49,9 +49,9 @@ public class TournamentDataList
 		}
 	}
 
-	public int GetMaxDifficulty(int level, int num)
+	public int GetMaxDifficulty(int level, int round)
 	{
-		switch (num)
+		switch (round)
 		{
 		default:
 			return int.Parse(this.tournamentDataField[level - 1].FinalDifficultyTop);
