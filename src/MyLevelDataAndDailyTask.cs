@@ -72,15 +72,15 @@ public class MyLevelDataAndDailyTask
 	/// </summary>
 	public int GetTaskNum()
 	{
-		int num = 0;
+		int count = 0;
 		foreach (bool done in flagLevelTask)
 		{
 			if (done)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public bool ShouldLevlUp()
