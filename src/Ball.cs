@@ -157,35 +157,33 @@ public class Ball : MonoBehaviour
         Vector3 lastPositions = this.positions[this.positions.Count - 1];
         if (lastPositions.y > groundLevel)
         {
-            Vector3 vector = (this.positions[this.positions.Count - 1] - this.positions[this.positions.Count - 2])
+            Vector3 velocity = (this.positions[this.positions.Count - 1] - this.positions[this.positions.Count - 2])
                                 * this.positions.Count / this.duration;
-            return TrajectoryManager.CalculateLandingPoint(this.positions[this.positions.Count - 1], vector, groundLevel);
+            return TrajectoryManager.CalculateLandingPoint(this.positions[this.positions.Count - 1], velocity, groundLevel);
         }
 
         // Finds the last segment that crosses groundLevel downward: its end is at or below the
         // level and its start is at or above it.
         for (int i = this.positions.Count - 1; i > 0; i--)
         {
-            Vector3 lastPositions2 = this.positions[i];
-            if (lastPositions2.y <= groundLevel)
+            Vector3 segmentEnd = this.positions[i];
+            if (segmentEnd.y <= groundLevel)
             {
-                Vector3 vector2 = this.positions[i - 1];
-                if (vector2.y >= groundLevel)
+                Vector3 segmentStart = this.positions[i - 1];
+                if (segmentStart.y >= groundLevel)
                 {
-                    Vector3 lastPositions3 = this.positions[i];
-                    Vector3 vector3 = this.positions[i - 1];
                     // t is the fraction from positions[i] back toward positions[i-1]. For example,
                     // y values -1 and 3 with ground 0 give 0.25.
-                    float t = Mathf.InverseLerp(lastPositions3.y, vector3.y, groundLevel);
+                    float t = Mathf.InverseLerp(this.positions[i].y, this.positions[i - 1].y, groundLevel);
                     return Vector3.Lerp(this.positions[i], this.positions[i - 1], t);
                 }
             }
         }
 
         // No crossing segment was found, so the result is extrapolated as in the first branch.
-        Vector3 vector4 = (this.positions[this.positions.Count - 1] - this.positions[this.positions.Count - 2])
+        Vector3 finalVelocity = (this.positions[this.positions.Count - 1] - this.positions[this.positions.Count - 2])
                             * this.positions.Count / this.duration;
-        return TrajectoryManager.CalculateLandingPoint(this.positions[this.positions.Count - 1], vector4, groundLevel);
+        return TrajectoryManager.CalculateLandingPoint(this.positions[this.positions.Count - 1], finalVelocity, groundLevel);
     }
 
     public Vector3 CurrentPosition()
@@ -211,9 +209,9 @@ public class Ball : MonoBehaviour
 
         if (this.state == State.FlyingTrajectory)
         {
-            float num = (this.currentTime / this.duration) * (this.positions.Count - 1);
-            int num2 = Mathf.FloorToInt(num);
-            return (this.positions[num2 + 1] - this.positions[num2]) * this.positions.Count / this.duration;
+            float pointIndex = (this.currentTime / this.duration) * (this.positions.Count - 1);
+            int segment = Mathf.FloorToInt(pointIndex);
+            return (this.positions[segment + 1] - this.positions[segment]) * this.positions.Count / this.duration;
         }
         return Vector3.zero;
     }
@@ -227,33 +225,33 @@ public class Ball : MonoBehaviour
     }
 
     /// <summary>
-    /// The position is sampled at the current time before currentTime advances. num2 + 1 stays in
+    /// The position is sampled at the current time before currentTime advances. segment + 1 stays in
     /// range only while currentTime is below duration, so Launch's offset must be below the flight
     /// duration. When time runs out, the last segment's velocity passes to the Rigidbody and the
     /// landing spot is recomputed from there.
     /// </summary>
     private void FixedUpdate()
     {
-        Vector3 vector = Vector3.zero;
+        Vector3 velocity = Vector3.zero;
         this.previousPosition = this.currentPosition;
         if (this.state == State.FlyingTrajectory)
         {
-            float num = (this.currentTime / this.duration) * (this.positions.Count - 1);
-            int num2 = Mathf.FloorToInt(num);
-            float num3 = num - num2;
-            this.currentPosition = Vector3.Lerp(this.positions[num2], this.positions[num2 + 1], num3);
-            vector = (this.positions[num2 + 1] - this.positions[num2]) * this.positions.Count / this.duration;
+            float pointIndex = (this.currentTime / this.duration) * (this.positions.Count - 1);
+            int segment = Mathf.FloorToInt(pointIndex);
+            float fraction = pointIndex - segment;
+            this.currentPosition = Vector3.Lerp(this.positions[segment], this.positions[segment + 1], fraction);
+            velocity = (this.positions[segment + 1] - this.positions[segment]) * this.positions.Count / this.duration;
             this.cachedTransform.position = this.currentPosition;
             this.currentTime = Time.fixedTime - this.launchTime;
             if (this.currentTime >= this.duration)
             {
                 this.EnableBallPhysics(true);
-                this.cachedRigidbody.velocity = vector;
+                this.cachedRigidbody.velocity = velocity;
                 this.cachedRigidbody.angularVelocity = Vector3.zero;
                 this.state = State.FlyingFree;
-                Vector3 vector2 = TrajectoryManager.CalculateLandingPoint(this.currentPosition, vector);
-                this.landingSpotX = vector2.x;
-                this.landingSpotZ = vector2.z;
+                Vector3 landingPoint = TrajectoryManager.CalculateLandingPoint(this.currentPosition, velocity);
+                this.landingSpotX = landingPoint.x;
+                this.landingSpotZ = landingPoint.z;
             }
         }
         else
@@ -265,19 +263,18 @@ public class Ball : MonoBehaviour
         // between physics steps. The check stops once the ball is out of play over the wall.
         if (this.status != BallStatus.HomeRun && this.status != BallStatus.HomeRunDouble && this.status != BallStatus.OverWallFoul)
         {
-            Vector3 vector3 = this.currentPosition - this.previousPosition;
-            if (vector3.sqrMagnitude > 0f)
+            Vector3 step = this.currentPosition - this.previousPosition;
+            if (step.sqrMagnitude > 0f)
             {
                 RaycastHit raycastHit;
                 Ray ray = new Ray(this.previousPosition, this.currentPosition - this.previousPosition);
-                Vector3 vector4 = this.currentPosition - this.previousPosition;
                 // The mask holds all six layers, but only fair wall, home run, pole and foul-over
                 // are handled below. Ground and foul-wall results arrive through OnCollisionEnter.
                 int layerMask = (1 << LAYER_GROUND) | (1 << LAYER_HOMERUN) | (1 << LAYER_POLE) | (1 << LAYER_FAIR_WALL) | (1 << LAYER_FOUL_OVER) | (1 << LAYER_FOUL_WALL);
-                if (Physics.Raycast(ray, out raycastHit, vector4.magnitude, layerMask))
+                if (Physics.Raycast(ray, out raycastHit, (this.currentPosition - this.previousPosition).magnitude, layerMask))
                 {
-                    int num4 = raycastHit.transform.gameObject.layer;
-                    if (num4 == LAYER_FAIR_WALL)
+                    int hitLayer = raycastHit.transform.gameObject.layer;
+                    if (hitLayer == LAYER_FAIR_WALL)
                     {
                         // With a Double result, the fair-wall bounce reverses horizontal velocity
                         // and rotates it by FieldingManager.angleDouble. With no result and no
@@ -287,19 +284,19 @@ public class Ball : MonoBehaviour
                         {
                             cachedTransform.rigidbody.velocity = new Vector3(-1 * cachedTransform.rigidbody.velocity.x, cachedTransform.rigidbody.velocity.y, -1 * cachedTransform.rigidbody.velocity.z);
                             cachedTransform.rigidbody.velocity = FieldingManager.angleDouble * cachedTransform.rigidbody.velocity;
-                            HandleCollisionWithLayer(num4);
+                            HandleCollisionWithLayer(hitLayer);
                         }
                         else if (MonoInstance<BaseballSim>.instance.hitResult == BaseballSim.EHitResult.None && MonoInstance<HitChallenge>.instance != null && MonoInstance<HitChallenge>.instance.isHomeRun == false )
                         {
                             Vector3 vec = new Vector3(-1 * cachedTransform.rigidbody.velocity.x, cachedTransform.rigidbody.velocity.y, -1 * cachedTransform.rigidbody.velocity.z);
                             cachedTransform.rigidbody.velocity =  vec / 2;
-                            HandleCollisionWithLayer(num4);
+                            HandleCollisionWithLayer(hitLayer);
                         }
                     }
 
-                    if (num4 == LAYER_HOMERUN || num4 == LAYER_POLE || num4 == LAYER_FOUL_OVER)
+                    if (hitLayer == LAYER_HOMERUN || hitLayer == LAYER_POLE || hitLayer == LAYER_FOUL_OVER)
                     {
-                        HandleCollisionWithLayer(num4);
+                        HandleCollisionWithLayer(hitLayer);
                     }
                 }
             }
@@ -322,16 +319,15 @@ public class Ball : MonoBehaviour
     public float GetMaxElevation()
     {
         // Starts from 0, so a trajectory that stays below y=0 reports 0.
-        float num = 0f;
+        float maxElevation = 0f;
         for (int i = 0; i < this.positions.Count; i++)
         {
-            Vector3 vector = this.positions[i];
-            if (num < vector.y)
+            if (maxElevation < this.positions[i].y)
             {
-                num = this.positions[i].y;
+                maxElevation = this.positions[i].y;
             }
         }
-        return num;
+        return maxElevation;
     }
 
     /// <summary>
@@ -342,38 +338,38 @@ public class Ball : MonoBehaviour
     /// </summary>
     public Vector3 GetPosAfterTime(float time)
     {
-        Vector3 vector = this.currentPosition;
+        Vector3 position = this.currentPosition;
         if (this.state == State.FlyingTrajectory)
         {
             if (this.currentTime + time < this.duration)
             {
-                float num = (this.currentTime + time) / this.duration * (this.positions.Count - 1);
-                int num2 = Mathf.FloorToInt(num);
-                if (num2 >= this.positions.Count - 1)
+                float pointIndex = (this.currentTime + time) / this.duration * (this.positions.Count - 1);
+                int segment = Mathf.FloorToInt(pointIndex);
+                if (segment >= this.positions.Count - 1)
                 {
                     return this.positions[this.positions.Count - 1];
                 } 
-                if (num2 < 0)
+                if (segment < 0)
                 {
                     return this.positions[0];
                 }
-                float t = num - num2;
-                return Vector3.Lerp(this.positions[num2], this.positions[num2 + 1], t);
+                float t = pointIndex - segment;
+                return Vector3.Lerp(this.positions[segment], this.positions[segment + 1], t);
             }
             time = this.currentTime + time - this.duration;
-            Vector3 a = (this.positions[this.positions.Count - 1] - this.positions[this.positions.Count - 2])
+            Vector3 finalVelocity = (this.positions[this.positions.Count - 1] - this.positions[this.positions.Count - 2])
                         * this.positions.Count / this.duration;
-            vector = this.positions[this.positions.Count - 1] + a * time;
-            vector.y += CalculateGravityYOffset(time);
-            return vector;
+            position = this.positions[this.positions.Count - 1] + finalVelocity * time;
+            position.y += CalculateGravityYOffset(time);
+            return position;
         }
-        vector = this.CurrentPosition() + this.CurrentVelocity() * time;
-        vector.y += CalculateGravityYOffset(time);
-        if (vector.y < 0f)
+        position = this.CurrentPosition() + this.CurrentVelocity() * time;
+        position.y += CalculateGravityYOffset(time);
+        if (position.y < 0f)
         {
-            vector.y = 0f;
+            position.y = 0f;
         }
-        return vector;
+        return position;
     }
 
     /// <summary>
@@ -383,10 +379,10 @@ public class Ball : MonoBehaviour
     {
         if (time < this.duration)
         {
-            float num = time / this.duration * (this.positions.Count - 1);
-            int num2 = Mathf.FloorToInt(num);
-            float num3 = num - num2;
-            return Vector3.Lerp(this.positions[num2], this.positions[num2 + 1], num3);
+            float pointIndex = time / this.duration * (this.positions.Count - 1);
+            int segment = Mathf.FloorToInt(pointIndex);
+            float fraction = pointIndex - segment;
+            return Vector3.Lerp(this.positions[segment], this.positions[segment + 1], fraction);
         }
         return this.positions[this.positions.Count - 1];
     }
@@ -563,10 +559,10 @@ public class Ball : MonoBehaviour
     /// </summary>
     public bool IsLandingPositionVeryCloseToHomePlate()
     {
-        bool flag = this.landingSpotX < 3f && this.landingSpotX > -3f && this.landingSpotZ < 3f && this.landingSpotZ > -3f;
-        bool flag2 = this.landingSpotX < 11f && this.landingSpotZ < 3f && this.landingSpotZ > -3f;
-        bool flag3 = this.landingSpotZ < 11f && this.landingSpotX < 3f && this.landingSpotX > -3f;
-        return flag || flag2 || flag3;
+        bool nearHome = this.landingSpotX < 3f && this.landingSpotX > -3f && this.landingSpotZ < 3f && this.landingSpotZ > -3f;
+        bool alongXAxis = this.landingSpotX < 11f && this.landingSpotZ < 3f && this.landingSpotZ > -3f;
+        bool alongZAxis = this.landingSpotZ < 11f && this.landingSpotX < 3f && this.landingSpotX > -3f;
+        return nearHome || alongXAxis || alongZAxis;
     }
 
     public static bool IsProperCollisionLayer(int layer)
@@ -616,9 +612,9 @@ public class Ball : MonoBehaviour
         this.status = BallStatus.InAir;
         this.owner = null;
 
-        Vector3 vector = this.CurrentLandingPoint(0f);
-        this.landingSpotX = vector.x;
-        this.landingSpotZ = vector.z;
+        Vector3 landingPoint = this.CurrentLandingPoint(0f);
+        this.landingSpotX = landingPoint.x;
+        this.landingSpotZ = landingPoint.z;
 
         this.Shadow.gameObject.SetActiveRecursively(true);
     }
@@ -689,10 +685,10 @@ public class Ball : MonoBehaviour
     /// Turning the trail off always applies. Turning it on applies only above MID quality, matching
     /// Awake.
     /// </summary>
-    public void SetTrailRender(bool flag)
+    public void SetTrailRender(bool enable)
     {
-        if (flag == false || QualityManager.CurrentQuality > QualityManager.EQuality.MID)
-            this.GetComponent<TrailRenderer>().enabled = flag;
+        if (enable == false || QualityManager.CurrentQuality > QualityManager.EQuality.MID)
+            this.GetComponent<TrailRenderer>().enabled = enable;
     }
 
     /// <summary>
