@@ -14,16 +14,16 @@ public class DialogFieldLevel : UIDialog
 	/// </summary>
 	public void Setup()
 	{
-		for (int num = 1; num <= 10; num++)
+		for (int level = 1; level <= 10; level++)
 		{
-			GameObject gameObject = Object.Instantiate(fieldItem) as GameObject;
-			gameObject.transform.parent = parent;
-			gameObject.transform.localPosition = new Vector3(0f, -height * (num - 1), 0f);
-			gameObject.transform.localScale = Vector3.one;
-			FieldItem component = gameObject.GetComponent<FieldItem>();
-			if (component != null)
+			GameObject row = Object.Instantiate(fieldItem) as GameObject;
+			row.transform.parent = parent;
+			row.transform.localPosition = new Vector3(0f, -height * (level - 1), 0f);
+			row.transform.localScale = Vector3.one;
+			FieldItem item = row.GetComponent<FieldItem>();
+			if (item != null)
 			{
-				component.Set(num, GlobeData.fieldGet[num]);
+				item.Set(level, GlobeData.fieldGet[level]);
 			}
 		}
 	}
