@@ -39,8 +39,7 @@ public class DialogEndOfInning : UIDialog
 		{
 			Playaction();
 		}
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.ButtonClick);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 		Platform.HideFeatureView();
 		Close();
 	}
@@ -62,8 +61,7 @@ public class DialogEndOfInning : UIDialog
 		}
 		// Reset after the check, so each half-inning's time is counted from zero.
 		GameplayManager.Instance.gameTime = 0f;
-		AudioManager instance = MonoInstance<AudioManager>.instance;
-		instance.PlaySound(SoundIds.BgmTransfer);
+		MonoInstance<AudioManager>.instance.PlaySound(SoundIds.BgmTransfer);
 		AutoPlayaction = autoAction;
 		Playaction = playAction;
 		if (this.inning != null)
