@@ -19,9 +19,9 @@ public class DialogEndOfGame : UIDialog
 
 	private Action onClose;
 
-	public void Setup(string ans, string hName, string hR, string hH, string hE, string vName, string vR, string vH, string vE, Action onClose)
+	public void Setup(string title, string hName, string hR, string hH, string hE, string vName, string vR, string vH, string vE, Action onClose)
 	{
-		labelTitle.text = ans;
+		labelTitle.text = title;
 		homeName.text = hName;
 		homeR.text = hR;
 		homeH.text = hH;
