@@ -213,8 +213,7 @@ public class BackKeyManager
     {
         if (_instance._stack.Count <= 0)
             return null;
-        PopupStruct ret = _instance._stack[_instance._stack.Count - 1];
-        return ret;
+        return _instance._stack[_instance._stack.Count - 1];
     }
 
     /// <summary>
