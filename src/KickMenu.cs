@@ -315,8 +315,8 @@ public class KickMenu : ShellMenu
 			JudgeRewardTime();
             // Ticks divided by 10,000,000 gives seconds. Example: 36,000,000,000 ticks left gives
             // 3600.
-            int speTime = (int)((AppManager.instance.StoreManager.myTeamData.cupUpdateTime - System.DateTime.Now.Ticks) / 10000000L);
-			labelRewardTime.text = PlayerUtils.getSpeTime(speTime);
+            int secondsLeft = (int)((AppManager.instance.StoreManager.myTeamData.cupUpdateTime - System.DateTime.Now.Ticks) / 10000000L);
+			labelRewardTime.text = PlayerUtils.getSpeTime(secondsLeft);
 		}
 	}
 
