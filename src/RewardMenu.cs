@@ -177,14 +177,14 @@ public class RewardMenu : ShellMenu
 		}
 		else if(type==0)
 		{
-			// For example, id 40040012 gives j = 4004 and i = 12, its last two digits.
-			int j=id/10000;
-			int i=id%100;
-			switch(j)
+			// For example, id 40040012 gives kind = 4004 and batId = 12, its last two digits.
+			int kind=id/10000;
+			int batId=id%100;
+			switch(kind)
 			{
 			case 4004:
 				data.type=-1;
-				data.id=i;
+				data.id=batId;
 				data.num=1;
 				break;
 			case 4001:
