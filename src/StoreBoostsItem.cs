@@ -55,17 +55,17 @@ public class StoreBoostsItem : MonoBehaviour {
 
 	public void UpdateNum(){
 		MyTeamData data = AppManager.instance.StoreManager.myTeamData;
-		int num;
+		int owned;
 		// Id 1 shows auto-play, id 2 ice wrap, and any other id falls through to energy.
 		if(id==1){
-			num = data.autoPlayNum;
+			owned = data.autoPlayNum;
 		}
 		else if(id==2){
-			num = data.iceWrapNum;
+			owned = data.iceWrapNum;
 		}
 		else{
-			num = data.energyNum;
+			owned = data.energyNum;
 		}
-		ownNum.text = "YOU OWN:" + num;
+		ownNum.text = "YOU OWN:" + owned;
 	}
 }
