@@ -54,8 +54,7 @@ public class DialogField : UIDialog
 		if (stadiumData.IsReady())
 		{
 			Platform.FlurryLogEvent(Flurry.Field, FlurryType.ClaimCount, 0);
-			AudioManager instance = MonoInstance<AudioManager>.instance;
-			instance.PlaySound(SoundIds.ButtonClick);
+			MonoInstance<AudioManager>.instance.PlaySound(SoundIds.ButtonClick);
 			AppManager.instance.StoreManager.myTeamData.gem += GlobeData.fieldGet[stadiumData.level];
 			stadiumData.SetTime();
 			AppManager.instance.StoreManager.Save();
@@ -74,8 +73,7 @@ public class DialogField : UIDialog
 		StadiumData stadiumData = AppManager.instance.StoreManager.myTeamData.stadiumData;
 		if (AppManager.instance.StoreManager.myTeamData.gem >= GlobeData.fieldGem[stadiumData.level])
 		{
-			AudioManager instance = MonoInstance<AudioManager>.instance;
-			instance.PlaySound(SoundIds.PurchaseSuccess);
+			MonoInstance<AudioManager>.instance.PlaySound(SoundIds.PurchaseSuccess);
 			AppManager.instance.StoreManager.myTeamData.gem -= GlobeData.fieldGem[stadiumData.level];
 			stadiumData.level++;
 			Platform.FlurryLogEvent(Flurry.Field, FlurryType.Level, stadiumData.level);
