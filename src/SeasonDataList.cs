@@ -8,20 +8,16 @@ using System.Xml.Serialization;
 public class SeasonDataList {
 	private SeasonDataListSeasonData[] seasonDataField;
 	public int GetArtId(int level, int teamNum) {
-		int artId = int.Parse(this.seasonDataField[(level - 1) * 17 + teamNum].ArtID);
-		return artId;
+		return int.Parse(this.seasonDataField[(level - 1) * 17 + teamNum].ArtID);
 	}
 	public int GetDifficulty(int level, int teamNum) {
-		int difficulty = int.Parse(this.seasonDataField[(level - 1) * 17 + teamNum].TeamDifficulty);
-		return difficulty;
+		return int.Parse(this.seasonDataField[(level - 1) * 17 + teamNum].TeamDifficulty);
 	}
 	public int GetDistrict(int level, int teamNum) {
-		int district = int.Parse(this.seasonDataField[(level - 1) * 17 + teamNum].District);
-		return district;
+		return int.Parse(this.seasonDataField[(level - 1) * 17 + teamNum].District);
 	}
 	public string GetSeasonTeamName(int level, int teamNum) {
-		string text = this.seasonDataField[(level - 1) * 17 + teamNum].Name;
-		return text;
+		return this.seasonDataField[(level - 1) * 17 + teamNum].Name;
 	}
 	public int GetUpgradeLevel(int level, int teamNum, EUpgradeCategory upgrade) {
 		int result;
