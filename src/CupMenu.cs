@@ -37,11 +37,11 @@ public class CupMenu : ShellMenu {
 	}
 
 	void UpdateDiffcult() {
-		int i = AppManager.instance.StoreManager.myTeamData.cupDiffNum;
+		int difficulty = AppManager.instance.StoreManager.myTeamData.cupDiffNum;
 		// Lights the first cupDiffNum of 8 difficulty pips, e.g. 3 lights indices 0 to 2.
 		// difficultY needs at least 8 entries.
 		for (int k = 0; k < 8; k++) {
-			if(k <= i - 1)
+			if(k <= difficulty - 1)
 			{
 				difficultY[k].SetActiveRecursively(true);
 			}
@@ -51,7 +51,7 @@ public class CupMenu : ShellMenu {
 			}
 		}
 
-		difficultNum.text = "DIFFICULTY:" + i;
+		difficultNum.text = "DIFFICULTY:" + difficulty;
 	}
 
 	void UpdateItem() {
@@ -130,27 +130,27 @@ public class CupMenu : ShellMenu {
 	}
 
 	void UpdateReward() {
-		int ii;
+		int slot;
 		RewardData r = AppManager.instance.StoreManager.myTeamData.cupReward;
 		if (r.type == 0) {
 			// Last digit of id minus one. Type 0 maps to slots 0 to 2, type 1 is shifted by 3 (id
 			// 12 gives 4), type 2 maps to 8, and any other type to 7. An id ending in 0 would
 			// index -1.
-			ii = r.id % 10 - 1;
+			slot = r.id % 10 - 1;
 		} else if(r.type == 1) {
-			ii = r.id % 10 - 1 + 3;
+			slot = r.id % 10 - 1 + 3;
 		} else if(r.type == 2) {
-			ii = 8;
+			slot = 8;
 		} else {
-			ii = 7;
+			slot = 7;
 		}
 		for (int j = 0; j < 9; j++) {
-			if(j != ii) {
+			if(j != slot) {
 				reward.obj[j].SetActiveRecursively(false);
 
 			}
 		}
-		reward.obj[ii].SetActiveRecursively(true);
+		reward.obj[slot].SetActiveRecursively(true);
 		reward.labelNum.text = "X" + r.num;
 
 	}
