@@ -32,11 +32,11 @@ public class TaskItem : MonoBehaviour {
 		this.id = id;
 
 		MyLevelDataAndDailyTask data = AppManager.instance.StoreManager.myTeamData.levelDataAndDailyTask;
-		DailyTaskDataList gData = AppManager.instance.StorageManager.DailyTaskDataList;
+		DailyTaskDataList taskTable = AppManager.instance.StorageManager.DailyTaskDataList;
 		int dailyTaskId = data.dailyTaskID[id];
-		labelName.text = gData.GetName(dailyTaskId);
-		labelInfo.text = gData.GetInfo(dailyTaskId);
-		labelNum.text = data.GetNumDailyTask(id) + "/" + gData.GetTotalNumofTask(dailyTaskId);
+		labelName.text = taskTable.GetName(dailyTaskId);
+		labelInfo.text = taskTable.GetInfo(dailyTaskId);
+		labelNum.text = data.GetNumDailyTask(id) + "/" + taskTable.GetTotalNumofTask(dailyTaskId);
 
 		// A finished task hides its count and shows either the collect button or the collected
 		// marker. An unfinished task shows only the uncollected state.
@@ -65,28 +65,28 @@ public class TaskItem : MonoBehaviour {
 
 	private void UpdateReward(){
 		RewardData rewardData = AppManager.instance.StoreManager.myTeamData.levelDataAndDailyTask.rewardDailyTask[id];
-		int n;
+		int slot;
 		// The icon index comes from the reward type. Type 0 gives id%10-1, type 1 adds 3 (type 1,
 		// id 12 gives 4), type 2 uses slot 8 and any other type uses slot 7. The result must fall
 		// within 0 to 8.
 		if(rewardData.type == 0)
-			n = rewardData.id % 10 -1;
+			slot = rewardData.id % 10 -1;
 		else if(rewardData.type == 1){
-			n = rewardData.id % 10 -1 +3;
+			slot = rewardData.id % 10 -1 +3;
 		}
 		else if(rewardData.type ==2){
-			n = 8;
+			slot = 8;
 		}
 		else{
-			n = 7;
+			slot = 7;
 		}
 		// Every other slot of the nine is hidden, so exactly one icon shows.
 		for(int i=0; i<9; i++){
-			if(i!=n){
+			if(i!=slot){
 				reward.obj[i].SetActiveRecursively(false);
 			}
 		}
-		reward.obj[n].SetActiveRecursively(true);
+		reward.obj[slot].SetActiveRecursively(true);
 		reward.labelNum.text = "X"+rewardData.num;
 	}
 }
