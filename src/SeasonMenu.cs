@@ -160,10 +160,10 @@ public class SeasonMenu : ShellMenu
             int scheduleTeamNum = mySeasonData.GetTeamNum(mySeasonData.gameNum);
             int myArtId = 0;
 
-            int teamNum = mySeasonData.rosterData[scheduleTeamNum - 1].ArtId;
+            int opponentArtId = mySeasonData.rosterData[scheduleTeamNum - 1].ArtId;
 
             myTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + myArtId);
-            aiTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + teamNum);
+            aiTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + opponentArtId);
 
             // The paging position starts at the upcoming game, so left and right move relative to
             // it.
@@ -189,23 +189,23 @@ public class SeasonMenu : ShellMenu
             regularObj.SetActiveRecursively(false);
             buttonRank.SetActiveRecursively(false);
 
-            var id = 0;
+            var winsNeeded = 0;
 
-            // The round table gives id, and the series length is id*2-1. For example, id 3 shows
-            // BO5.
+            // The round table gives winsNeeded, and the series length is winsNeeded*2-1. For example,
+            // 3 shows BO5.
             if (mySeasonData.type == SeasonType.LONG)
-                id = GlobeData.FinalGameNum[mySeasonData.finalNum];
+                winsNeeded = GlobeData.FinalGameNum[mySeasonData.finalNum];
             else
-                id = GlobeData.FinalShortGameNum[mySeasonData.finalNum];
+                winsNeeded = GlobeData.FinalShortGameNum[mySeasonData.finalNum];
 
             // finalNum 1 and 2 name the first two rounds, and any higher value is labelled the
             // third round.
             if (mySeasonData.finalNum == 1)
-                playoffsRound.text = "First Round(BO" + (id * 2 - 1) + ")";
+                playoffsRound.text = "First Round(BO" + (winsNeeded * 2 - 1) + ")";
             else if (mySeasonData.finalNum == 2)
-                playoffsRound.text = "Second Round(BO" + (id * 2 - 1) + ")";
+                playoffsRound.text = "Second Round(BO" + (winsNeeded * 2 - 1) + ")";
             else
-                playoffsRound.text = "Third Round(BO" + (id * 2 - 1) + ")";
+                playoffsRound.text = "Third Round(BO" + (winsNeeded * 2 - 1) + ")";
 
             playoffsRecord.text = mySeasonData.finalVictory[mySeasonData.finalNum] + "-" + mySeasonData.finalLose[mySeasonData.finalNum];
 
@@ -217,10 +217,10 @@ public class SeasonMenu : ShellMenu
             int scheduleTeamNum = mySeasonData.GetFinalTeamNum();
             int myArtId = 0;
 
-            int teamNum = mySeasonData.rosterData[scheduleTeamNum - 1].ArtId;
+            int opponentArtId = mySeasonData.rosterData[scheduleTeamNum - 1].ArtId;
 
             myTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + myArtId);
-            aiTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + teamNum);
+            aiTexture.mainTexture = (Texture)Resources.Load("Logo/logo" + opponentArtId);
 
             int victory = mySeasonData.victory[userTeamNum];
             // The playoff view shows the record as regular-season games minus wins, so 18 wins of 30
