@@ -115,22 +115,22 @@ public class ParseData
         // Row startRow holds the column names, and the next num rows hold one object each. Rows
         // are split on plain commas with no quoting or trimming, so names must match member names
         // exactly.
-        string[] arry = values[startRow].Split(chars);
+        string[] header = values[startRow].Split(chars);
 
         //增球员使用
-        int diffNum = arry.Length - 1;
+        int columnsRead = header.Length - 1;
         // The last header column is never read: with five names, only the first four columns set
         // members. A data row with fewer values than that throws.
         for (int j = 0; j < num; ++j)
         {
             char[] c = new char[] { ',' };
-            string[] tempArry = values[j + startRow + 1].Split(c);
+            string[] row = values[j + startRow + 1].Split(c);
             objectArray[j] = Activator.CreateInstance(type);
 
-            for (int i = 0; i < diffNum; i++)
+            for (int i = 0; i < columnsRead; i++)
             {
-                String key = arry[i];
-                String value = tempArry[i];
+                String key = header[i];
+                String value = row[i];
                 // Columns with no matching public field or property are ignored.
                 if (data.Properties.ContainsKey(key))
                 {
