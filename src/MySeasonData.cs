@@ -134,13 +134,13 @@ public class MySeasonData
     /// </summary>
     public int GetRank(int teamNum)
     {
-        int x = districtNum[teamNum] / 3;
-        int[] y = GetRankByDistrict(x);
-        if (y[0] == teamNum)
+        int district = districtNum[teamNum] / 3;
+        int[] ranks = GetRankByDistrict(district);
+        if (ranks[0] == teamNum)
         {
             return 1;
         }
-        else if (y[1] == teamNum)
+        else if (ranks[1] == teamNum)
         {
             return 2;
         }
@@ -156,19 +156,19 @@ public class MySeasonData
     /// </summary>
     public RosterData GetRosterData()
     {
-        int num;
+        int teamNum;
         if (finalNum == 0)
         {
             // The regular season takes the scheduled opponent. Once the playoffs start, the
             // bracket opponent is used instead.
-            num = GetTeamNum(gameNum);
+            teamNum = GetTeamNum(gameNum);
         }
         else
         {
-            num = GetFinalTeamNum();
+            teamNum = GetFinalTeamNum();
         }
 
-        return rosterData[num - 1];
+        return rosterData[teamNum - 1];
     }
     public int GetTeamNum(int num)
     {
@@ -399,11 +399,11 @@ public class MySeasonData
             node[i].num = victory[i];
         }
         Array.Sort(node);
-        int[] arry = new int[6];
+        int[] filled = new int[6];
         for (int i = 0; i < 18; i++)
         {
-            int num = districtNum[node[i].id] / 3;
-            regularRank[num][arry[num]++] = node[i].id;
+            int district = districtNum[node[i].id] / 3;
+            regularRank[district][filled[district]++] = node[i].id;
         }
     }
 
@@ -426,9 +426,9 @@ public class MySeasonData
 
         int iRandom, iSumNum;
 
-        List<int> arry1 = new List<int>();
-        List<int> arry2 = new List<int>();
-        List<int> arry3 = new List<int>();
+        List<int> sameDistrict = new List<int>();
+        List<int> sameLeague = new List<int>();
+        List<int> otherLeague = new List<int>();
 
         for (int i = 0; i < 18; i++)
         {
@@ -438,21 +438,21 @@ public class MySeasonData
                 {
                     for (int j = 0; j < 3; j++)
                     {
-                        arry1.Add(i);
-                        arry1.Add(i + 18);
+                        sameDistrict.Add(i);
+                        sameDistrict.Add(i + 18);
                     }
                 }
 
                 if (SameLeagueDifferentRegion(i, id))
                 {
-                    arry2.Add(i);
-                    arry2.Add(i + 18);
+                    sameLeague.Add(i);
+                    sameLeague.Add(i + 18);
                 }
 
                 if (DifferentLeagueSameRegion(i, id))
                 {
-                    arry3.Add(i);
-                    arry3.Add(i + 18);
+                    otherLeague.Add(i);
+                    otherLeague.Add(i + 18);
                 }
             }
         }
@@ -465,26 +465,26 @@ public class MySeasonData
             {
                 if (GlobeData.SeasonSchedule[i] == 0)
                 {
-                    iSumNum = arry1.Count;
+                    iSumNum = sameDistrict.Count;
                     iRandom = UnityEngine.Random.Range(0, iSumNum);
-                    schedule[i] = arry1[iRandom];
+                    schedule[i] = sameDistrict[iRandom];
                     // Remove drops only the first equal value, so each draw uses up one duplicate
                     // entry.
-                    arry1.Remove(schedule[i]);
+                    sameDistrict.Remove(schedule[i]);
                 }
                 else if (GlobeData.SeasonSchedule[i] == 1)
                 {
-                    iSumNum = arry2.Count;
+                    iSumNum = sameLeague.Count;
                     iRandom = UnityEngine.Random.Range(0, iSumNum);
-                    schedule[i] = arry2[iRandom];
-                    arry2.Remove(schedule[i]);
+                    schedule[i] = sameLeague[iRandom];
+                    sameLeague.Remove(schedule[i]);
                 }
                 else if (GlobeData.SeasonSchedule[i] == 2)
                 {
-                    iSumNum = arry3.Count;
+                    iSumNum = otherLeague.Count;
                     iRandom = UnityEngine.Random.Range(0, iSumNum);
-                    schedule[i] = arry3[iRandom];
-                    arry3.Remove(schedule[i]);
+                    schedule[i] = otherLeague[iRandom];
+                    otherLeague.Remove(schedule[i]);
                 }
             }
         }
@@ -494,24 +494,24 @@ public class MySeasonData
             {
                 if (GlobeData.SeasonShortSchedule[i] == 0)
                 {
-                    iSumNum = arry1.Count;
+                    iSumNum = sameDistrict.Count;
                     iRandom = UnityEngine.Random.Range(0, iSumNum);
-                    schedule[i] = arry1[iRandom];
-                    arry1.Remove(schedule[i]);
+                    schedule[i] = sameDistrict[iRandom];
+                    sameDistrict.Remove(schedule[i]);
                 }
                 else if (GlobeData.SeasonShortSchedule[i] == 1)
                 {
-                    iSumNum = arry2.Count;
+                    iSumNum = sameLeague.Count;
                     iRandom = UnityEngine.Random.Range(0, iSumNum);
-                    schedule[i] = arry2[iRandom];
-                    arry2.Remove(schedule[i]);
+                    schedule[i] = sameLeague[iRandom];
+                    sameLeague.Remove(schedule[i]);
                 }
                 else if (GlobeData.SeasonShortSchedule[i] == 2)
                 {
-                    iSumNum = arry3.Count;
+                    iSumNum = otherLeague.Count;
                     iRandom = UnityEngine.Random.Range(0, iSumNum);
-                    schedule[i] = arry3[iRandom];
-                    arry3.Remove(schedule[i]);
+                    schedule[i] = otherLeague[iRandom];
+                    otherLeague.Remove(schedule[i]);
                 }
             }
         }       
