@@ -129,9 +129,9 @@ public class MyTeamData : RWData
     /// <returns>
     /// False if the roster can't reorganize to include the player.
     /// </returns>
-    public bool AddNewlyAcquiredPlayerToTeam(int strID, out ERosterPositionType newRosterPos)
+    public bool AddNewlyAcquiredPlayerToTeam(int playerId, out ERosterPositionType newRosterPos)
     {
-        return this.rosterData.ReorganizeNewlyAcquiredPlayerOntoRosterAsMakesSense(strID, out newRosterPos);
+        return this.rosterData.ReorganizeNewlyAcquiredPlayerOntoRosterAsMakesSense(playerId, out newRosterPos);
     }
 
     /// <summary>
