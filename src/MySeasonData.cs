@@ -146,9 +146,9 @@ public class MySeasonData
         }
         return 3;
     }
-    public int[] GetRankByDistrict(int num)
+    public int[] GetRankByDistrict(int district)
     {
-        return this.regularRank[num];
+        return this.regularRank[district];
     }
 
     /// <summary>
