@@ -106,7 +106,7 @@ public class Game
 	/// </summary>
 	public string Show()
 	{
-		StringBuilder text = new StringBuilder();
+		StringBuilder shown = new StringBuilder();
 		string owner = null;
 		foreach (GameObject go in Engine.Objects)
 		{
@@ -119,11 +119,11 @@ public class Game
 			if (name != owner)
 			{
 				owner = name;
-				text.Append("[" + owner + "]\n");
+				shown.Append("[" + owner + "]\n");
 			}
-			text.Append("  " + label.text + "\n");
+			shown.Append("  " + label.text + "\n");
 		}
-		return text.ToString();
+		return shown.ToString();
 	}
 
 	static string OwnerName(Transform t)
