@@ -298,12 +298,12 @@ public static partial class Scenes
 				{
 					length = DefaultLength;
 				}
-				Array array = Array.CreateInstance(type.GetElementType(), length);
+				Array elements = Array.CreateInstance(type.GetElementType(), length);
 				for (int i = 0; i < length; i++)
 				{
-					array.SetValue(Make(type.GetElementType(), parent, field.Name + i, null), i);
+					elements.SetValue(Make(type.GetElementType(), parent, field.Name + i, null), i);
 				}
-				field.SetValue(component, array);
+				field.SetValue(component, elements);
 			}
 			else if (type == typeof(GameObject) && prefabs.ContainsKey(field.Name))
 			{
