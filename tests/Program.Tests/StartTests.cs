@@ -30,8 +30,7 @@ public class StartTests
 
 	public static string NewSave()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "program-test-" + Path.GetRandomFileName());
-		return prefs;
+		return Path.Combine(Path.GetTempPath(), "program-test-" + Path.GetRandomFileName());
 	}
 
 	[Fact]
