@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The menu scene's jobs, pressed as a person would through the host.
+/// The menu scene, pressed as a person would through the host.
 /// </summary>
 public class MenuTests
 {
