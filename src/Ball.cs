@@ -174,7 +174,7 @@ public class Ball : MonoBehaviour
                 {
                     // t is the fraction from positions[i] back toward positions[i-1]. For example,
                     // y values -1 and 3 with ground 0 give 0.25.
-                    float t = Mathf.InverseLerp(this.positions[i].y, this.positions[i - 1].y, groundLevel);
+                    float t = Mathf.InverseLerp(segmentEnd.y, segmentStart.y, groundLevel);
                     return Vector3.Lerp(this.positions[i], this.positions[i - 1], t);
                 }
             }
@@ -271,7 +271,7 @@ public class Ball : MonoBehaviour
                 // The mask holds all six layers, but only fair wall, home run, pole and foul-over
                 // are handled below. Ground and foul-wall results arrive through OnCollisionEnter.
                 int layerMask = (1 << LAYER_GROUND) | (1 << LAYER_HOMERUN) | (1 << LAYER_POLE) | (1 << LAYER_FAIR_WALL) | (1 << LAYER_FOUL_OVER) | (1 << LAYER_FOUL_WALL);
-                if (Physics.Raycast(ray, out raycastHit, (this.currentPosition - this.previousPosition).magnitude, layerMask))
+                if (Physics.Raycast(ray, out raycastHit, step.magnitude, layerMask))
                 {
                     int hitLayer = raycastHit.transform.gameObject.layer;
                     if (hitLayer == LAYER_FAIR_WALL)
